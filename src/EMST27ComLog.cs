@@ -19,12 +19,12 @@ namespace CeviriciKonfigurasyon
         public static int PosX;
         public static int PosY;
 
-        private ListBox gidenListbox;
+        protected ListBox gidenListbox;
         private Label label1;
         private Label label2;
-        private ListBox gelenListbox;
+        protected ListBox gelenListbox;
         private Label label3;
-        private ListBox aciklamaListbox;
+        protected ListBox aciklamaListbox;
         private Timer timer1;
         private IContainer components = null;
 
@@ -64,7 +64,7 @@ namespace CeviriciKonfigurasyon
             Message[index] = Msg;
         }
 
-        private void LoadListboxes()
+        protected virtual void LoadListboxes()
         {
             gelenListbox.Items.Clear();
             for (int i = 0; i < Rx.Count; i++)
@@ -100,9 +100,9 @@ namespace CeviriciKonfigurasyon
             // PosX and PosY must be set before the window is shown.
             this.Location = new Point(PosX,PosY);
             timer1.Enabled = true;
-            label1.Text = KC200_E780.FindLanguage(MainForm.Param.Dil, "GİDEN", "SENT");
-            label2.Text = KC200_E780.FindLanguage(MainForm.Param.Dil, "GELEN", "RECEIVED");
-            label3.Text = KC200_E780.FindLanguage(MainForm.Param.Dil, "AÇIKLAMA", "DEFINITION");
+            label1.Text = MainForm.FindLanguage(MainForm.Param.Dil, "GİDEN", "SENT");
+            label2.Text = MainForm.FindLanguage(MainForm.Param.Dil, "GELEN", "RECEIVED");
+            label3.Text = MainForm.FindLanguage(MainForm.Param.Dil, "AÇIKLAMA", "DEFINITION");
         }
 
         protected override void Dispose(bool disposing)

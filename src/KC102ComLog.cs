@@ -100,9 +100,9 @@ namespace CeviriciKonfigurasyon
             // PosX and PosY must be set before the window is shown.
             this.Location = new Point(PosX, PosY);
             timer1.Enabled = true;
-            label1.Text = KC200_E780.FindLanguage(MainForm.Param.Dil, "GİDEN", "SENT");
-            label2.Text = KC200_E780.FindLanguage(MainForm.Param.Dil, "GELEN", "RECEIVED");
-            label3.Text = KC200_E780.FindLanguage(MainForm.Param.Dil, "AÇIKLAMA", "DEFINITION");
+            label1.Text = MainForm.FindLanguage(MainForm.Param.Dil, "GİDEN", "SENT");
+            label2.Text = MainForm.FindLanguage(MainForm.Param.Dil, "GELEN", "RECEIVED");
+            label3.Text = MainForm.FindLanguage(MainForm.Param.Dil, "AÇIKLAMA", "DEFINITION");
         }
 
         protected override void Dispose(bool disposing)

@@ -14,6 +14,11 @@ namespace CeviriciKonfigurasyon
 
     }
 
+    public interface MyBlockInterface
+    {
+        void WriteToFile();
+    }
+
     /// <summary>
     /// new() lets a missing file yield a default object. MyBlockInterface supplies WriteToFile.
     /// </summary>
