@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
+using System.Reflection;
 using System.Threading;
 using Xunit;
 
@@ -16,7 +17,7 @@ namespace CeviriciKonfigurasyon.Tests
     /// </summary>
     public sealed class StandIn : IDisposable
     {
-        public const string Port = "/dev/ttyUSB9";
+        public static readonly string Port = Environment.GetEnvironmentVariable("STANDIN_PORT") ?? "/dev/ttyUSB9";
         private readonly Process Device;
 
         public StandIn(string Family, params string[] Options)
@@ -32,6 +33,24 @@ namespace CeviriciKonfigurasyon.Tests
             if (MainForm.Param == null) MainForm.Param = new TParam();
             MainForm.Modbus = new TModbus();
             MainForm.Modbus.Configure3(Port, 9600, Parity.Even, 8, StopBits.One);
+        }
+
+        /// <summary>
+        /// Calls a private method by name: a static one when Target is a Type, else the object's.
+        /// </summary>
+        public static object Call(object Target, string Name, params object[] Args)
+        {
+            Type T = Target as Type ?? Target.GetType();
+            MethodInfo M = T.GetMethod(Name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance);
+            return M.Invoke(Target is Type ? null : Target, Args);
+        }
+
+        /// <summary>
+        /// Runs a control's event handler, such as "yazBtn_Click", as a click would.
+        /// </summary>
+        public static void Click(object Form, string Handler)
+        {
+            Call(Form, Handler, null, EventArgs.Empty);
         }
 
         public void Dispose()
