@@ -188,6 +188,85 @@ def e700ac():
     return ModbusDevice(0x27, regs)
 
 
+def digits(value, count):
+    return [int(c) for c in "%0*d" % (count, value)][-count:]
+
+
+def number(data):
+    return int("".join(str(d) for d in data))
+
+
+class KC100Device:
+    """The old protocol, frames 222 ... 220: 'M' frames on its own, replies to 'B', 'A', 'D', 'K'."""
+
+    LENGTHS = {ord("B"): 4, ord("A"): 16, ord("D"): 9, ord("K"): 5}
+
+    def __init__(self):
+        self.pv, self.cur = 253, 1205
+        self.input_type, self.zero, self.span, self.curl, self.curh, self.konbtad = 0, 0, 1000, 0, 0, 2
+        self.dout, self.dout_type = 0, 0
+        self.calib = [2480, 31250, 10240, 29870]
+
+    def m_frame(self):
+        return bytes([222, ord("M"), 1, 45 if self.pv < 0 else 43] + digits(abs(self.pv), 5)
+                     + digits(self.cur, 4) + [220])
+
+    def a_frame(self):
+        return bytes([222, ord("A"), 1, self.input_type] + digits(self.zero + 2048, 4)
+                     + digits(self.span + 2048, 4)
+                     + [self.curl, self.curh, (self.konbtad + 128) & 0xFF, 220])
+
+    def answer(self, req):
+        letter = chr(req[1])
+        if letter == "B":
+            return self.a_frame()
+        if letter == "A":
+            self.input_type = req[3]
+            self.zero = number(req[4:8]) - 2048
+            self.span = number(req[8:12]) - 2048
+            self.curl, self.curh, self.konbtad = req[12], req[13], req[14]
+            return bytes([222, ord("T"), 1, 220])
+        if letter == "D":
+            self.dout, self.dout_type = number(req[3:7]), req[7]
+            return bytes(req)
+        if req[3] < len(self.calib):
+            return bytes([222, ord("K"), 1, req[3]] + digits(self.calib[req[3]], 5) + [220])
+        return None
+
+
+def serve_kc100(master, device):
+    buf = bytearray()
+    poller = select.poll()
+    poller.register(master, select.POLLIN)
+    next_m = time.monotonic()
+    while True:
+        events = poller.poll(max(0, next_m - time.monotonic()) * 1000)
+        if any(e & select.POLLHUP for _, e in events):
+            buf.clear()
+            time.sleep(0.02)
+            continue
+        if events:
+            buf += os.read(master, 512)
+        while buf:
+            if buf[0] != 222 or (len(buf) > 1 and buf[1] not in device.LENGTHS):
+                del buf[0]
+                continue
+            need = device.LENGTHS.get(buf[1]) if len(buf) > 1 else None
+            if need is None or len(buf) < need:
+                break
+            frame = bytes(buf[:need])
+            if frame[-1] != 220:
+                del buf[0]
+                continue
+            del buf[:need]
+            reply = device.answer(frame)
+            if reply:
+                os.write(master, reply)
+        if time.monotonic() >= next_m:
+            os.write(master, device.m_frame())
+            next_m = time.monotonic() + 0.2
+
+
 def serve_modbus(master, device):
     buf = bytearray()
     while True:
@@ -236,7 +315,10 @@ def main():
     master, target = open_port(args.port)
     signal.signal(signal.SIGTERM, lambda *_: sys.exit(0))
     try:
-        serve_modbus(master, devices[args.family]())
+        if args.family == "kc100":
+            serve_kc100(master, KC100Device())
+        else:
+            serve_modbus(master, devices[args.family]())
     except KeyboardInterrupt:
         pass
     finally:
