@@ -317,7 +317,6 @@ namespace CeviriciKonfigurasyon
             this.FormBorderStyle = FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.Name = "KC100_E770";
-            this.StartPosition = FormStartPosition.CenterScreen;
             this.VisibleChanged += new EventHandler(this.KC100_E770_VisibleChanged);
             this.tabControl1.ResumeLayout(false);
             this.parametreTab.ResumeLayout(false);

@@ -63,24 +63,38 @@ namespace CeviriciKonfigurasyon
                 : F("Bağlantı yok", "Not connected");
         }
 
-        private void LoadParams()
+        private NumericUpDown[] Numerics()
         {
-            girisTipiNumeric.Value = KC100_E770_Params.InputType;
-            sifirNumeric.Value = KC100_E770_Params.Zero;
-            skalaNumeric.Value = KC100_E770_Params.Span;
-            curlNumeric.Value = KC100_E770_Params.Curl;
-            curhNumeric.Value = KC100_E770_Params.Curh;
-            konbtadNumeric.Value = KC100_E770_Params.Konbtad;
+            return new NumericUpDown[] { girisTipiNumeric, sifirNumeric, skalaNumeric, curlNumeric, curhNumeric, konbtadNumeric };
         }
 
-        private void TakeParams()
+        private static void SetParams(short[] V)
         {
-            KC100_E770_Params.InputType = (short)girisTipiNumeric.Value;
-            KC100_E770_Params.Zero = (short)sifirNumeric.Value;
-            KC100_E770_Params.Span = (short)skalaNumeric.Value;
-            KC100_E770_Params.Curl = (short)curlNumeric.Value;
-            KC100_E770_Params.Curh = (short)curhNumeric.Value;
-            KC100_E770_Params.Konbtad = (short)konbtadNumeric.Value;
+            KC100_E770_Params.InputType = V[0];
+            KC100_E770_Params.Zero = V[1];
+            KC100_E770_Params.Span = V[2];
+            KC100_E770_Params.Curl = V[3];
+            KC100_E770_Params.Curh = V[4];
+            KC100_E770_Params.Konbtad = V[5];
+        }
+
+        private void LoadParams()
+        {
+            short[] V = { KC100_E770_Params.InputType, KC100_E770_Params.Zero, KC100_E770_Params.Span,
+                KC100_E770_Params.Curl, KC100_E770_Params.Curh, KC100_E770_Params.Konbtad };
+            for (int i = 0; i < V.Length; i++)
+            {
+                Deger(Numerics()[i]);
+                Numerics()[i].Value = V[i];
+            }
+        }
+
+        // Mono's NumericUpDown drops the first edit after a typed value was taken, so the text is read.
+        private static short Deger(NumericUpDown N)
+        {
+            decimal V;
+            if (decimal.TryParse(N.Text, out V) && V >= N.Minimum && V <= N.Maximum) N.Value = V;
+            return (short)N.Value;
         }
 
         private void timer1_Tick(object sender, EventArgs e)
@@ -123,7 +137,7 @@ namespace CeviriciKonfigurasyon
 
         private void yazBtn_Click(object sender, EventArgs e)
         {
-            TakeParams();
+            SetParams(Numerics().Select(Deger).ToArray());
             MsgSyc = 0;
             yazSyc = 30;
             MainForm.KC100WriteParam = true;
@@ -132,7 +146,7 @@ namespace CeviriciKonfigurasyon
         private void daBtn_Click(object sender, EventArgs e)
         {
             DaCalType = Convert.ToInt32(((Button)sender).Tag);
-            DaCalValue = (int)daDegerNumeric.Value;
+            DaCalValue = Deger(daDegerNumeric);
             MainForm.KC100DaCalib = true;
         }
 
@@ -142,35 +156,29 @@ namespace CeviriciKonfigurasyon
             MainForm.KC100AdCalib = true;
         }
 
-        private NumericUpDown[] Numerics()
+        private static void Bekle(ref bool Opens)
         {
-            return new NumericUpDown[] { girisTipiNumeric, sifirNumeric, skalaNumeric, curlNumeric, curhNumeric, konbtadNumeric };
+            Opens = true;
+            while (Opens)
+            {
+                Thread.Sleep(10);
+                Application.DoEvents();
+            }
         }
 
         private void kaydetBtn_Click(object sender, EventArgs e)
         {
-            MainForm.SaveFileOpens = true;
-            while (MainForm.SaveFileOpens)
-            {
-                Thread.Sleep(10);
-                Application.DoEvents();
-            }
+            Bekle(ref MainForm.SaveFileOpens);
             if (MainForm.SaveFileResult == DialogResult.OK)
-                File.WriteAllLines(MainForm.SaveFileName, Numerics().Select(n => n.Value.ToString()));
+                File.WriteAllLines(MainForm.SaveFileName, Numerics().Select(n => Deger(n).ToString()));
         }
 
         private void acBtn_Click(object sender, EventArgs e)
         {
-            MainForm.OpenFileOpens = true;
-            while (MainForm.OpenFileOpens)
-            {
-                Thread.Sleep(10);
-                Application.DoEvents();
-            }
+            Bekle(ref MainForm.OpenFileOpens);
             if (MainForm.OpenFileResult != DialogResult.OK) return;
-            string[] L = File.ReadAllLines(MainForm.OpenFileName);
-            for (int i = 0; i < 6; i++) Numerics()[i].Value = decimal.Parse(L[i]);
-            TakeParams();
+            SetParams(File.ReadAllLines(MainForm.OpenFileName).Select(short.Parse).ToArray());
+            LoadParams();
         }
 
         private void logBtn_Click(object sender, EventArgs e)

@@ -90,7 +90,7 @@ namespace CeviriciKonfigurasyon.Tests
         public void WriteSendsTheEditedParametersAndTheDeviceKeepsThem()
         {
             Start();
-            short[] V = { 3, -100, 1500, 4, 20 };
+            short[] V = { 3, -100, 1500, 4, 20, -5 };
             for (int i = 0; i < V.Length; i++) N(Edits[i]).Value = V[i];
             StandIn.Click(W, "yazBtn_Click");
             Poll(() => KC100_E770.MsgSyc > 0);
@@ -99,7 +99,7 @@ namespace CeviriciKonfigurasyon.Tests
             StandIn.Click(W, "okuBtn_Click");
             Poll(() => KC100_E770.ParamLoad);
             Assert.Equal(V, new[] { KC100_E770_Params.InputType, KC100_E770_Params.Zero,
-                KC100_E770_Params.Span, KC100_E770_Params.Curl, KC100_E770_Params.Curh });
+                KC100_E770_Params.Span, KC100_E770_Params.Curl, KC100_E770_Params.Curh, KC100_E770_Params.Konbtad });
         }
 
         [Fact]
