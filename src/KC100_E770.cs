@@ -55,12 +55,11 @@ namespace CeviriciKonfigurasyon
             acBtn.Text = F("AÇ", "OPEN");
             logBtn.Text = F("KAYIT", "LOG");
             daLabel.Text = F("D/A Kalibrasyonu", "D/A Calibration");
-            daDegerLabel.Text = F("Çıkış Değeri", "Output Value");
+            daDegerLabel.Text = F("Değer (0..9999)", "Value (0..9999)");
             cikisDegeriBtn.Text = F("Çıkış Değeri", "Output Value");
             adLabel.Text = F("A/D Kalibrasyonu", "A/D Calibration");
             ortamBtn.Text = F("Ortam", "Ambient");
-            baglantiLabel.Text = CommState ? F("Bağlantı var", "Connected")
-                : F("Bağlantı yok", "Not connected");
+            baglantiLabel.Text = CommState ? F("Bağlantı var", "Connected") : F("Bağlantı yok", "Not connected");
         }
 
         private NumericUpDown[] Numerics()
@@ -105,7 +104,8 @@ namespace CeviriciKonfigurasyon
                 LoadParams();
                 ParamLoad = false;
             }
-            string[] Lines = { "BNo = " + KC100_E770_Params.BNo, "PV = " + KC100_E770_Params.PV, "CUR = " + KC100_E770_Params.CUR };
+            string[] Lines = { "BNo = " + KC100_E770_Params.BNo, "PV = " + KC100_E770_Params.PV,
+                "CUR = " + KC100_E770_Params.CUR };
             for (int i = 0; i < Lines.Length; i++)
             {
                 if (degerListbox.Items.Count <= i) degerListbox.Items.Add(Lines[i]);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
@@ -17,7 +18,7 @@ namespace CeviriciKonfigurasyon.Tests
         private MainForm M = new MainForm();
         private KC100_E770 W;
 
-        // MainForm as MainForm_Load and the scan leave it for the old protocol, KC100Serial on the port.
+        // MainForm's state as MainForm_Load and the scan leave it.
         public KC100_E770Tests()
         {
             MainForm.KC100ReadParam = MainForm.KC100WriteParam = MainForm.KC100DaCalib = MainForm.KC100AdCalib = false;
@@ -105,8 +106,10 @@ namespace CeviriciKonfigurasyon.Tests
         [Fact]
         public void WriteToASilentDeviceSaysNotWritten()
         {
+            Start();
+            Process.Start("kill", "-STOP " + Get<Process>(Device, "Device").Id).WaitForExit();
             StandIn.Click(W, "yazBtn_Click");
-            Poll(() => false);
+            Poll(() => KC100_E770.MsgSyc > 0);
             for (int i = 0; i < 29; i++) Msg();
             Assert.Equal("Parameters are not written.", Msg());
         }
@@ -169,11 +172,9 @@ namespace CeviriciKonfigurasyon.Tests
         [Fact]
         public void OpenWithACancelledDialogChangesNothing()
         {
-            string F = Path.GetTempFileName();
-            File.WriteAllLines(F, new[] { "1", "1", "1", "1", "1", "1" });
             KC100_E770_Params.Zero = 7;
             N("sifir").Value = 7;
-            Answer(false, DialogResult.Cancel, F);
+            Answer(false, DialogResult.Cancel, "");
             StandIn.Click(W, "acBtn_Click");
             Assert.Equal(7, N("sifir").Value);
             Assert.Equal(7, KC100_E770_Params.Zero);
