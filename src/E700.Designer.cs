@@ -233,6 +233,7 @@ namespace CeviriciKonfigurasyon
             // ozelGrid
             // 
             this.ozelGrid.AllowUserToAddRows = false;
+            this.ozelGrid.AllowUserToDeleteRows = false;
             this.ozelGrid.Columns.AddRange(new DataGridViewColumn[] { this.xColumn, this.yColumn });
             this.ozelGrid.Location = new Point(250, 10);
             this.ozelGrid.RowCount = 21;
@@ -292,16 +293,16 @@ namespace CeviriciKonfigurasyon
             // degerListbox
             // 
             this.degerListbox.Location = new Point(494, 62);
-            this.degerListbox.Size = new Size(200, 160);
+            this.degerListbox.Size = new Size(200, 274);
             // 
             // label14
             // 
-            this.label14.Location = new Point(494, 236);
+            this.label14.Location = new Point(494, 348);
             this.label14.Size = new Size(96, 23);
             // 
             // adresNumeric
             // 
-            this.adresNumeric.Location = new Point(598, 232);
+            this.adresNumeric.Location = new Point(598, 344);
             this.adresNumeric.Maximum = new decimal(new int[] { 247, 0, 0, 0 });
             this.adresNumeric.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
             this.adresNumeric.Size = new Size(96, 20);
@@ -311,42 +312,42 @@ namespace CeviriciKonfigurasyon
             // 
             this.baudCombo.DropDownStyle = ComboBoxStyle.DropDownList;
             this.baudCombo.Items.AddRange(new object[] { "9600", "19200", "38400" });
-            this.baudCombo.Location = new Point(494, 260);
+            this.baudCombo.Location = new Point(494, 372);
             this.baudCombo.Size = new Size(96, 21);
             // 
             // gonderBtn
             // 
-            this.gonderBtn.Location = new Point(598, 256);
+            this.gonderBtn.Location = new Point(598, 368);
             this.gonderBtn.Size = new Size(96, 30);
             this.gonderBtn.Click += new EventHandler(this.gonderBtn_Click);
             // 
             // baglanBtn
             // 
-            this.baglanBtn.Location = new Point(598, 290);
+            this.baglanBtn.Location = new Point(598, 402);
             this.baglanBtn.Size = new Size(96, 30);
             this.baglanBtn.Click += new EventHandler(this.baglanBtn_Click);
             // 
             // kaydetBtn
             // 
-            this.kaydetBtn.Location = new Point(494, 340);
+            this.kaydetBtn.Location = new Point(494, 442);
             this.kaydetBtn.Size = new Size(96, 30);
             this.kaydetBtn.Click += new EventHandler(this.kaydetBtn_Click);
             // 
             // acBtn
             // 
-            this.acBtn.Location = new Point(598, 340);
+            this.acBtn.Location = new Point(598, 442);
             this.acBtn.Size = new Size(96, 30);
             this.acBtn.Click += new EventHandler(this.acBtn_Click);
             // 
             // logBtn
             // 
-            this.logBtn.Location = new Point(494, 380);
+            this.logBtn.Location = new Point(494, 478);
             this.logBtn.Size = new Size(96, 30);
             this.logBtn.Click += new EventHandler(this.logBtn_Click);
             // 
             // cikisBtn
             // 
-            this.cikisBtn.Location = new Point(598, 380);
+            this.cikisBtn.Location = new Point(598, 478);
             this.cikisBtn.Size = new Size(96, 30);
             this.cikisBtn.Click += new EventHandler(this.cikisBtn_Click);
             // 
@@ -354,7 +355,7 @@ namespace CeviriciKonfigurasyon
             // 
             this.mesajLabel.ForeColor = Color.Blue;
             this.mesajLabel.Location = new Point(12, 460);
-            this.mesajLabel.Size = new Size(682, 24);
+            this.mesajLabel.Size = new Size(470, 48);
             // 
             // timer1
             // 
@@ -364,7 +365,7 @@ namespace CeviriciKonfigurasyon
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(706, 494);
+            this.ClientSize = new Size(706, 518);
             this.Controls.Add(this.anaTab);
             this.Controls.Add(this.baglantiLabel);
             this.Controls.Add(this.degerListbox);

@@ -20,6 +20,7 @@ namespace CeviriciKonfigurasyon
         public static string EngMsg;
         public static bool CommSet;
         public static bool CommSend;
+        // The E700_Params fields that Sayilar() edit, in the order E700WriteParameters sends them.
         private static readonly string[] Adlar = "INPT LINZ ZERO SPAN CURL CURH SBRK OUTFRM FILTER CJ LNTYPE PTCON".Split(' ');
         private E700ComLog ComLog;
 
@@ -57,9 +58,7 @@ namespace CeviriciKonfigurasyon
             return MainForm.FindLanguage(MainForm.Param.Dil, Tur, Eng);
         }
 
-        /// <summary>
-        /// TAG as the words E700WriteParameters sends: two characters a word, high byte first.
-        /// </summary>
+        // TAG as E700WriteParameters sends it: two characters a word, high byte first.
         private short[] Etiket()
         {
             string S = etiketTextbox.Text.PadRight(32);
@@ -167,8 +166,8 @@ namespace CeviriciKonfigurasyon
         {
             for (int i = 0; i < 21; i++)
             {
-                E700_Params.CUSTX[i] = Convert.ToInt16(ozelGrid.Rows[i].Cells[0].Value);
-                E700_Params.CUSTY[i] = Convert.ToInt16(ozelGrid.Rows[i].Cells[1].Value);
+                E700_Params.CUSTX[i] = ozelGrid.Rows[i].Cells[0].Value as short? ?? 0;
+                E700_Params.CUSTY[i] = ozelGrid.Rows[i].Cells[1].Value as short? ?? 0;
             }
             Mesaj(MainForm.E700WriteCustomValues(), "Tablo yazıldı.", "The table is written.",
                 "Tablo yazılamadı.", "The table is not written.");
