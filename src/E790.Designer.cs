@@ -132,6 +132,7 @@ namespace CeviriciKonfigurasyon
             // cikisTipiNumeric
             // 
             this.cikisTipiNumeric.Location = new Point(180, 120);
+            this.cikisTipiNumeric.Maximum = new decimal(1);
             this.cikisTipiNumeric.Name = "cikisTipiNumeric";
             this.cikisTipiNumeric.ValueChanged += new EventHandler(this.cikisTipiNumeric_ValueChanged);
             // 
@@ -233,6 +234,7 @@ namespace CeviriciKonfigurasyon
             this.logBtn.Location = new Point(342, 320);
             this.logBtn.Name = "logBtn";
             this.logBtn.Size = new Size(100, 30);
+            this.logBtn.Text = "LOG";
             this.logBtn.Click += new EventHandler(this.logBtn_Click);
             // 
             // mesajLabel

@@ -24,7 +24,7 @@ namespace CeviriciKonfigurasyon
         public E790()
         {
             InitializeComponent();
-            foreach (NumericUpDown N in new[] { sifirNumeric, aralikNumeric, kaynakNumeric, cikisTipiNumeric, komutNumeric, cikisNumeric })
+            foreach (NumericUpDown N in new[] { sifirNumeric, aralikNumeric, kaynakNumeric, komutNumeric, cikisNumeric })
             {
                 N.Minimum = short.MinValue;
                 N.Maximum = short.MaxValue;
@@ -55,7 +55,6 @@ namespace CeviriciKonfigurasyon
             yazBtn.Text = Dil("YAZ", "WRITE");
             kaydetBtn.Text = Dil("KAYDET", "SAVE");
             acBtn.Text = Dil("AÇ", "OPEN");
-            logBtn.Text = Dil("LOG", "LOG");
         }
 
         private void Mesaj(string Tur, string Eng)
@@ -72,7 +71,7 @@ namespace CeviriciKonfigurasyon
             sifirNumeric.Value = E790_Params.Zero;
             aralikNumeric.Value = E790_Params.Span;
             kaynakNumeric.Value = E790_Params.OutSrc;
-            cikisTipiNumeric.Value = E790_Params.OutTyp;
+            cikisTipiNumeric.Value = E790_Params.OutTyp == 0 ? 0 : 1;
             int DP = E790_Params.OutTyp == 0 ? 2 : 0;
             foreach (NumericUpDown N in new[] { altNumeric, ustNumeric })
             {
@@ -97,10 +96,13 @@ namespace CeviriciKonfigurasyon
             E790_Params.Outh = (short)(ustNumeric.Value * Carpan);
         }
 
-        private short[] FileValues()
+        private static void Bekle(Func<bool> Acik)
         {
-            return new[] { E790_Params.Zero, E790_Params.Span, E790_Params.OutSrc,
-                E790_Params.OutTyp, E790_Params.Outl, E790_Params.Outh };
+            while (Acik())
+            {
+                Thread.Sleep(10);
+                Application.DoEvents();
+            }
         }
 
         private void E790_VisibleChanged(object sender, EventArgs e)
@@ -198,25 +200,18 @@ namespace CeviriciKonfigurasyon
         private void kaydetBtn_Click(object sender, EventArgs e)
         {
             MainForm.SaveFileOpens = true;
-            while (MainForm.SaveFileOpens)
-            {
-                Thread.Sleep(10);
-                Application.DoEvents();
-            }
+            Bekle(() => MainForm.SaveFileOpens);
             if (MainForm.SaveFileResult != DialogResult.OK) return;
             TakeParams();
-            File.WriteAllLines(MainForm.SaveFileName, FileValues().Select(v => v.ToString()));
+            File.WriteAllLines(MainForm.SaveFileName, new[] { E790_Params.Zero, E790_Params.Span, E790_Params.OutSrc,
+                E790_Params.OutTyp, E790_Params.Outl, E790_Params.Outh }.Select(v => v.ToString()));
             Mesaj("Parametreler kaydedildi.", "Parameters are saved.");
         }
 
         private void acBtn_Click(object sender, EventArgs e)
         {
             MainForm.OpenFileOpens = true;
-            while (MainForm.OpenFileOpens)
-            {
-                Thread.Sleep(10);
-                Application.DoEvents();
-            }
+            Bekle(() => MainForm.OpenFileOpens);
             if (MainForm.OpenFileResult != DialogResult.OK) return;
             short[] D = File.ReadAllLines(MainForm.OpenFileName).Select(short.Parse).ToArray();
             E790_Params.Zero = D[0];
