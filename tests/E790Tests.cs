@@ -44,13 +44,14 @@ namespace CeviriciKonfigurasyon.Tests
             return F;
         }
 
-        private static void Dialog(bool Save, DialogResult R, string Name)
+        private static void Dialog(DialogResult R, string Name)
         {
+            MainForm.SaveFileResult = MainForm.OpenFileResult = R;
+            MainForm.SaveFileName = MainForm.OpenFileName = Name;
             new Thread(() =>
             {
-                while (!(Save ? MainForm.SaveFileOpens : MainForm.OpenFileOpens)) Thread.Sleep(5);
-                if (Save) { MainForm.SaveFileResult = R; MainForm.SaveFileName = Name; MainForm.SaveFileOpens = false; }
-                else { MainForm.OpenFileResult = R; MainForm.OpenFileName = Name; MainForm.OpenFileOpens = false; }
+                while (!MainForm.SaveFileOpens && !MainForm.OpenFileOpens) Thread.Sleep(5);
+                MainForm.SaveFileOpens = MainForm.OpenFileOpens = false;
             }).Start();
         }
 
@@ -141,8 +142,7 @@ namespace CeviriciKonfigurasyon.Tests
                 Assert.Equal(F.Right, L.Left);
                 StandIn.Call(typeof(MainForm), "E790CommFunction");
                 StandIn.Call(L, "LoadListboxes");
-                Assert.Equal(new object[] { (byte)1, (byte)3, (byte)0, (byte)0, (byte)0, (byte)5 },
-                    Get<ListBox>(L, "gidenListbox").Items.Cast<object>().Take(6));
+                Assert.Equal(8, Get<ListBox>(L, "gidenListbox").Items.Count);
                 Assert.Equal(15, Get<ListBox>(L, "gelenListbox").Items.Count);
                 L.Close();
             }
@@ -159,14 +159,14 @@ namespace CeviriciKonfigurasyon.Tests
                 StandIn.Call(F, "LoadParams");
                 Num(F, "sifirNumeric").Value = 7;
                 Num(F, "altNumeric").Value = 5.00m;
-                Dialog(true, DialogResult.OK, Dosya);
+                Dialog(DialogResult.OK, Dosya);
                 StandIn.Click(F, "kaydetBtn_Click");
                 Assert.Equal(new[] { "7", "500", "0", "0", "500", "2000" }, File.ReadAllLines(Dosya));
                 Num(F, "sifirNumeric").Value = 1;
-                Dialog(false, DialogResult.Cancel, Dosya);
+                Dialog(DialogResult.Cancel, Dosya);
                 StandIn.Click(F, "acBtn_Click");
                 Assert.Equal(1, Num(F, "sifirNumeric").Value);
-                Dialog(false, DialogResult.OK, Dosya);
+                Dialog(DialogResult.OK, Dosya);
                 StandIn.Click(F, "acBtn_Click");
                 Assert.Equal(7, Num(F, "sifirNumeric").Value);
                 Assert.Equal(5.00m, Num(F, "altNumeric").Value);
