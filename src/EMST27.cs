@@ -66,6 +66,7 @@ namespace CeviriciKonfigurasyon
         private void EMST27_FormClosed(object sender, FormClosedEventArgs e)
         {
             KalibMode = false;
+            ComLog.Close();
         }
 
         private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
