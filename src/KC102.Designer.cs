@@ -334,6 +334,7 @@ namespace CeviriciKonfigurasyon
             this.MaximizeBox = false;
             this.Name = "KC102";
             this.StartPosition = FormStartPosition.CenterScreen;
+            this.FormClosed += new FormClosedEventHandler(this.KC102_FormClosed);
             this.VisibleChanged += new EventHandler(this.KC102_VisibleChanged);
             this.tabControl1.ResumeLayout(false);
             this.parametreTab.ResumeLayout(false);

@@ -41,11 +41,12 @@ namespace CeviriciKonfigurasyon
                 LoadLanguage();
                 timer1.Enabled = true;
             }
-            else
-            {
-                KalibMode = false;
-                timer1.Enabled = false;
-            }
+        }
+
+        private void KC102_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            KalibMode = false;
+            timer1.Enabled = false;
         }
 
         private static string L(string Tur, string Eng)
