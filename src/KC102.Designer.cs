@@ -57,15 +57,6 @@ namespace CeviriciKonfigurasyon
             this.tabControl1.SuspendLayout();
             this.parametreTab.SuspendLayout();
             this.kalibrasyonTab.SuspendLayout();
-            ((ISupportInitialize)(this.baglantiTipiNumeric)).BeginInit();
-            ((ISupportInitialize)(this.girisTipiNumeric)).BeginInit();
-            ((ISupportInitialize)(this.sifirNumeric)).BeginInit();
-            ((ISupportInitialize)(this.skalaNumeric)).BeginInit();
-            ((ISupportInitialize)(this.sensorKopukNumeric)).BeginInit();
-            ((ISupportInitialize)(this.akimYonuNumeric)).BeginInit();
-            ((ISupportInitialize)(this.sogukUcNumeric)).BeginInit();
-            ((ISupportInitialize)(this.komutNumeric)).BeginInit();
-            ((ISupportInitialize)(this.clbDegerNumeric)).BeginInit();
             this.SuspendLayout();
             // 
             // degerListbox
@@ -73,6 +64,7 @@ namespace CeviriciKonfigurasyon
             this.degerListbox.FormattingEnabled = true;
             this.degerListbox.ItemHeight = 16;
             this.degerListbox.Location = new Point(12, 12);
+            this.degerListbox.Name = "degerListbox";
             this.degerListbox.Size = new Size(200, 356);
             // 
             // tabControl1
@@ -80,7 +72,7 @@ namespace CeviriciKonfigurasyon
             this.tabControl1.Controls.Add(this.parametreTab);
             this.tabControl1.Controls.Add(this.kalibrasyonTab);
             this.tabControl1.Location = new Point(224, 12);
-            this.tabControl1.SelectedIndex = 0;
+            this.tabControl1.Name = "tabControl1";
             this.tabControl1.Size = new Size(404, 356);
             this.tabControl1.SelectedIndexChanged += new EventHandler(this.tabControl1_SelectedIndexChanged);
             // 
@@ -132,7 +124,7 @@ namespace CeviriciKonfigurasyon
             this.girisTipiNumeric.Maximum = new decimal(new int[] { 12, 0, 0, 0 });
             this.girisTipiNumeric.Name = "girisTipiNumeric";
             this.girisTipiNumeric.Size = new Size(110, 22);
-            this.girisTipiNumeric.ValueChanged += new EventHandler(this.girisTipiNumeric_ValueChanged);
+            this.girisTipiNumeric.ValueChanged += new EventHandler(this.sinir_ValueChanged);
             // 
             // sifirLabel
             // 
@@ -146,7 +138,7 @@ namespace CeviriciKonfigurasyon
             this.sifirNumeric.Location = new Point(170, 88);
             this.sifirNumeric.Name = "sifirNumeric";
             this.sifirNumeric.Size = new Size(110, 22);
-            this.sifirNumeric.ValueChanged += new EventHandler(this.sifirNumeric_ValueChanged);
+            this.sifirNumeric.ValueChanged += new EventHandler(this.sinir_ValueChanged);
             // 
             // skalaLabel
             // 
@@ -339,15 +331,6 @@ namespace CeviriciKonfigurasyon
             this.tabControl1.ResumeLayout(false);
             this.parametreTab.ResumeLayout(false);
             this.kalibrasyonTab.ResumeLayout(false);
-            ((ISupportInitialize)(this.baglantiTipiNumeric)).EndInit();
-            ((ISupportInitialize)(this.girisTipiNumeric)).EndInit();
-            ((ISupportInitialize)(this.sifirNumeric)).EndInit();
-            ((ISupportInitialize)(this.skalaNumeric)).EndInit();
-            ((ISupportInitialize)(this.sensorKopukNumeric)).EndInit();
-            ((ISupportInitialize)(this.akimYonuNumeric)).EndInit();
-            ((ISupportInitialize)(this.sogukUcNumeric)).EndInit();
-            ((ISupportInitialize)(this.komutNumeric)).EndInit();
-            ((ISupportInitialize)(this.clbDegerNumeric)).EndInit();
             this.ResumeLayout(false);
         }
 

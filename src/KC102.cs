@@ -97,18 +97,11 @@ namespace CeviriciKonfigurasyon
             for (int i = 0; i < 16; i++)
                 D[i + 4] = L("KANAL ", "CHANNEL ") + (i + 1) + " = " + KC102_Params.KANAL[i];
             Doldur(degerListbox, D);
-            Doldur(kalibListbox, new string[] {
-                "R0CR = " + string.Join(" / ", KC102_Params.R0CR),
-                "L0CR = " + string.Join(" / ", KC102_Params.L0CR),
-                "A0CR = " + string.Join(" / ", KC102_Params.A0CR),
-                "R390CR = " + string.Join(" / ", KC102_Params.R390CR),
-                "L390CR = " + string.Join(" / ", KC102_Params.L390CR),
-                "A390CR = " + string.Join(" / ", KC102_Params.A390CR),
-                "MV0CR = " + KC102_Params.MV0CR,
-                "MV50CR = " + KC102_Params.MV50CR,
-                "MA4CR = " + KC102_Params.MA4CR,
-                "MA20CR = " + KC102_Params.MA20CR,
-                "NTC0CR = " + KC102_Params.NTC0CR });
+            short[][] K = { KC102_Params.R0CR, KC102_Params.L0CR, KC102_Params.A0CR, KC102_Params.R390CR,
+                KC102_Params.L390CR, KC102_Params.A390CR, new[] { KC102_Params.MV0CR }, new[] { KC102_Params.MV50CR },
+                new[] { KC102_Params.MA4CR }, new[] { KC102_Params.MA20CR }, new[] { KC102_Params.NTC0CR } };
+            string[] N = { "R0CR", "L0CR", "A0CR", "R390CR", "L390CR", "A390CR", "MV0CR", "MV50CR", "MA4CR", "MA20CR", "NTC0CR" };
+            Doldur(kalibListbox, Array.ConvertAll(N, n => n + " = " + string.Join(" / ", K[Array.IndexOf(N, n)])));
             if (MsgLoad)
             {
                 mesajLabel.Text = L(TurMsg, EngMsg);
@@ -138,46 +131,35 @@ namespace CeviriciKonfigurasyon
         private void SinirAyarla()
         {
             int T = (int)girisTipiNumeric.Value;
-            decimal Fark = (decimal)KC102_Params.NokDiv(DP, KC102_Params.SpanValues[T]);
-            decimal Max = (decimal)KC102_Params.NokDiv(DP, KC102_Params.MaxValues[T]);
-            sifirNumeric.Minimum = (decimal)KC102_Params.NokDiv(DP, KC102_Params.MinValues[T]);
+            decimal Fark = KC102_Params.SpanValues[T] / 10m, Max = KC102_Params.MaxValues[T] / 10m;
+            sifirNumeric.Minimum = KC102_Params.MinValues[T] / 10m;
             sifirNumeric.Maximum = Max - Fark;
             skalaNumeric.Maximum = Max;
             skalaNumeric.Minimum = sifirNumeric.Value + Fark;
         }
 
-        private void girisTipiNumeric_ValueChanged(object sender, EventArgs e)
+        private void sinir_ValueChanged(object sender, EventArgs e)
         {
-            if (KC102_Params.MaxValues != null) SinirAyarla();
+            SinirAyarla();
         }
 
-        private void sifirNumeric_ValueChanged(object sender, EventArgs e)
+        private NumericUpDown[] Girisler()
         {
-            if (KC102_Params.MaxValues != null) SinirAyarla();
+            return new[] { baglantiTipiNumeric, girisTipiNumeric, sifirNumeric, skalaNumeric, sensorKopukNumeric, akimYonuNumeric, sogukUcNumeric };
         }
 
         private void ParametreYukle()
         {
-            Ayarla(baglantiTipiNumeric, KC102_Params.RTCONN);
-            Ayarla(girisTipiNumeric, KC102_Params.INTYPE);
-            SinirAyarla();
-            Ayarla(sifirNumeric, (decimal)KC102_Params.NokDiv(DP, KC102_Params.ZERO));
-            Ayarla(skalaNumeric, (decimal)KC102_Params.NokDiv(DP, KC102_Params.SPAN));
-            Ayarla(sensorKopukNumeric, KC102_Params.SBRK);
-            Ayarla(akimYonuNumeric, KC102_Params.CURDIR);
-            Ayarla(sogukUcNumeric, KC102_Params.CJ);
+            short[] P = { KC102_Params.RTCONN, KC102_Params.INTYPE, KC102_Params.ZERO, KC102_Params.SPAN,
+                KC102_Params.SBRK, KC102_Params.CURDIR, KC102_Params.CJ };
+            NumericUpDown[] G = Girisler();
+            for (int i = 0; i < 7; i++)
+                Ayarla(G[i], (decimal)KC102_Params.NokDiv(G[i].DecimalPlaces, P[i]));
         }
 
         private short[] Degerler()
         {
-            return new short[] {
-                (short)baglantiTipiNumeric.Value,
-                (short)girisTipiNumeric.Value,
-                (short)Math.Round(sifirNumeric.Value * 10),
-                (short)Math.Round(skalaNumeric.Value * 10),
-                (short)sensorKopukNumeric.Value,
-                (short)akimYonuNumeric.Value,
-                (short)sogukUcNumeric.Value };
+            return Array.ConvertAll(Girisler(), n => (short)Math.Round(n.Value * (n.DecimalPlaces == DP ? 10 : 1)));
         }
 
         private static void ParametreAl(short[] V)
@@ -234,35 +216,36 @@ namespace CeviriciKonfigurasyon
             comLog.Show();
         }
 
-        private void kaydetBtn_Click(object sender, EventArgs e)
+        private static bool Dosya(ref bool Opens, ref DialogResult Result)
         {
-            MainForm.SaveFileOpens = true;
-            while (MainForm.SaveFileOpens)
+            Opens = true;
+            while (Opens)
             {
                 Thread.Sleep(10);
                 Application.DoEvents();
             }
-            if (MainForm.SaveFileResult != DialogResult.OK) return;
+            return Result == DialogResult.OK;
+        }
+
+        private void kaydetBtn_Click(object sender, EventArgs e)
+        {
+            if (!Dosya(ref MainForm.SaveFileOpens, ref MainForm.SaveFileResult)) return;
             File.WriteAllLines(MainForm.SaveFileName, Array.ConvertAll(Degerler(), x => x.ToString()));
             Mesaj(true, "Parametreler kaydedildi.", "Parameters are saved.", null, null);
         }
 
         private void acBtn_Click(object sender, EventArgs e)
         {
-            MainForm.OpenFileOpens = true;
-            while (MainForm.OpenFileOpens)
-            {
-                Thread.Sleep(10);
-                Application.DoEvents();
-            }
-            if (MainForm.OpenFileResult != DialogResult.OK) return;
-            short[] V = new short[7];
+            if (!Dosya(ref MainForm.OpenFileOpens, ref MainForm.OpenFileResult)) return;
+            short[] V = null;
             try
             {
-                string[] S = File.ReadAllLines(MainForm.OpenFileName);
-                for (int i = 0; i < 7; i++) V[i] = short.Parse(S[i]);
+                V = Array.ConvertAll(File.ReadAllLines(MainForm.OpenFileName), short.Parse);
             }
             catch (Exception)
+            {
+            }
+            if (V == null || V.Length != 7)
             {
                 Mesaj(false, null, null, "Dosya okunamadı.", "The file could not be read.");
                 return;
