@@ -101,7 +101,9 @@ namespace CeviriciKonfigurasyon
                 KC102_Params.L390CR, KC102_Params.A390CR, new[] { KC102_Params.MV0CR }, new[] { KC102_Params.MV50CR },
                 new[] { KC102_Params.MA4CR }, new[] { KC102_Params.MA20CR }, new[] { KC102_Params.NTC0CR } };
             string[] N = { "R0CR", "L0CR", "A0CR", "R390CR", "L390CR", "A390CR", "MV0CR", "MV50CR", "MA4CR", "MA20CR", "NTC0CR" };
-            Doldur(kalibListbox, Array.ConvertAll(N, n => n + " = " + string.Join(" / ", K[Array.IndexOf(N, n)])));
+            for (int i = 0; i < N.Length; i++)
+                N[i] += " = " + string.Join(" / ", K[i]);
+            Doldur(kalibListbox, N);
             if (MsgLoad)
             {
                 mesajLabel.Text = L(TurMsg, EngMsg);
@@ -114,12 +116,12 @@ namespace CeviriciKonfigurasyon
             }
         }
 
-        private static void Doldur(ListBox L, string[] S)
+        private static void Doldur(ListBox Liste, string[] S)
         {
             for (int i = 0; i < S.Length; i++)
             {
-                if (i >= L.Items.Count) L.Items.Add(S[i]);
-                else if ((string)L.Items[i] != S[i]) L.Items[i] = S[i];
+                if (i >= Liste.Items.Count) Liste.Items.Add(S[i]);
+                else if ((string)Liste.Items[i] != S[i]) Liste.Items[i] = S[i];
             }
         }
 
