@@ -51,18 +51,10 @@ namespace CeviriciKonfigurasyon
             this.tabControl1.SuspendLayout();
             this.parametreTab.SuspendLayout();
             this.kalibrasyonTab.SuspendLayout();
-            ((ISupportInitialize)(this.cikisTipiNumeric)).BeginInit();
-            ((ISupportInitialize)(this.zeroNumeric)).BeginInit();
-            ((ISupportInitialize)(this.spanNumeric)).BeginInit();
-            ((ISupportInitialize)(this.girisTipiNumeric)).BeginInit();
-            ((ISupportInitialize)(this.akimYonuNumeric)).BeginInit();
-            ((ISupportInitialize)(this.komutNumeric)).BeginInit();
-            ((ISupportInitialize)(this.degerNumeric)).BeginInit();
             this.SuspendLayout();
             // 
             // degerListbox
             // 
-            this.degerListbox.FormattingEnabled = true;
             this.degerListbox.Location = new Point(12, 12);
             this.degerListbox.Name = "degerListbox";
             this.degerListbox.Size = new Size(200, 212);
@@ -74,7 +66,6 @@ namespace CeviriciKonfigurasyon
             this.tabControl1.Controls.Add(this.kalibrasyonTab);
             this.tabControl1.Location = new Point(224, 12);
             this.tabControl1.Name = "tabControl1";
-            this.tabControl1.SelectedIndex = 0;
             this.tabControl1.Size = new Size(284, 212);
             this.tabControl1.TabIndex = 1;
             this.tabControl1.SelectedIndexChanged += new EventHandler(this.tabControl1_SelectedIndexChanged);
@@ -91,9 +82,7 @@ namespace CeviriciKonfigurasyon
             this.parametreTab.Controls.Add(this.girisTipiNumeric);
             this.parametreTab.Controls.Add(this.label5);
             this.parametreTab.Controls.Add(this.akimYonuNumeric);
-            this.parametreTab.Location = new Point(4, 22);
             this.parametreTab.Name = "parametreTab";
-            this.parametreTab.Size = new Size(276, 186);
             this.parametreTab.TabIndex = 0;
             // 
             // kalibrasyonTab
@@ -104,9 +93,7 @@ namespace CeviriciKonfigurasyon
             this.kalibrasyonTab.Controls.Add(this.label7);
             this.kalibrasyonTab.Controls.Add(this.degerNumeric);
             this.kalibrasyonTab.Controls.Add(this.degerBtn);
-            this.kalibrasyonTab.Location = new Point(4, 22);
             this.kalibrasyonTab.Name = "kalibrasyonTab";
-            this.kalibrasyonTab.Size = new Size(276, 186);
             this.kalibrasyonTab.TabIndex = 1;
             // 
             // label1
@@ -300,13 +287,6 @@ namespace CeviriciKonfigurasyon
             this.StartPosition = FormStartPosition.CenterScreen;
             this.FormClosing += new FormClosingEventHandler(this.E700ACGiris_FormClosing);
             this.VisibleChanged += new EventHandler(this.E700ACGiris_VisibleChanged);
-            ((ISupportInitialize)(this.cikisTipiNumeric)).EndInit();
-            ((ISupportInitialize)(this.zeroNumeric)).EndInit();
-            ((ISupportInitialize)(this.spanNumeric)).EndInit();
-            ((ISupportInitialize)(this.girisTipiNumeric)).EndInit();
-            ((ISupportInitialize)(this.akimYonuNumeric)).EndInit();
-            ((ISupportInitialize)(this.komutNumeric)).EndInit();
-            ((ISupportInitialize)(this.degerNumeric)).EndInit();
             this.tabControl1.ResumeLayout(false);
             this.parametreTab.ResumeLayout(false);
             this.kalibrasyonTab.ResumeLayout(false);
