@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.IO.Ports;
 using System.Threading;
 
@@ -101,7 +102,8 @@ namespace CeviriciKonfigurasyon
 
         /// <summary>
         /// Adds the CRC to Sent and sends it, up to TRY_COUNT times while the reply is missing or
-        /// broken. Each try waits EstimatedResponseTime ms after the last byte that came in.
+        /// broken. Each try waits EstimatedResponseTime ms after the last byte that came in. A port
+        /// that is not open, or fails, gives no response.
         /// </summary>
         public void SendMessage(TModbusMessage Message)
         {
@@ -115,19 +117,27 @@ namespace CeviriciKonfigurasyon
                 {
                     Message.Recieved = new List<byte>();
                     if (Port == null || !Port.IsOpen) return;
-                    Port.DiscardInBuffer();
-                    Port.Write(Message.Sent.ToArray(), 0, Message.Sent.Count);
-                    DateTime Last = DateTime.Now;
-                    while ((DateTime.Now - Last).TotalMilliseconds < Message.EstimatedResponseTime
-                        && Message.Recieved.Count < ReplyLength(Message.Recieved))
+                    try
                     {
-                        if (Port.BytesToRead > 0)
+                        Port.DiscardInBuffer();
+                        Port.Write(Message.Sent.ToArray(), 0, Message.Sent.Count);
+                        DateTime Last = DateTime.Now;
+                        while ((DateTime.Now - Last).TotalMilliseconds < Message.EstimatedResponseTime
+                            && Message.Recieved.Count < ReplyLength(Message.Recieved))
                         {
-                            byte[] B = new byte[Port.BytesToRead];
-                            Message.Recieved.AddRange(new ArraySegment<byte>(B, 0, Port.Read(B, 0, B.Length)));
-                            Last = DateTime.Now;
+                            if (Port.BytesToRead > 0)
+                            {
+                                byte[] B = new byte[Port.BytesToRead];
+                                Message.Recieved.AddRange(new ArraySegment<byte>(B, 0, Port.Read(B, 0, B.Length)));
+                                Last = DateTime.Now;
+                            }
+                            else Thread.Sleep(2);
                         }
-                        else Thread.Sleep(2);
+                    }
+                    catch (IOException)
+                    {
+                        // The adapter or the device went away: as silent as a port that is not open.
+                        return;
                     }
                     Message.Result = Check(Message);
                     if (Message.Result == TModbusResult.mrOK || Message.Result == TModbusResult.mrFUNERR) return;
