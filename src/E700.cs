@@ -156,7 +156,7 @@ namespace CeviriciKonfigurasyon
 
         private void yazBtn_Click(object sender, EventArgs e)
         {
-            Koy(Sayilar().Select(N => (short)N.Value).ToArray());
+            Koy(Sayilar().Select(N => (short)SayiGiris.Deger(N)).ToArray());
             E700_Params.TAG = Etiket();
             Mesaj(MainForm.E700WriteParameters(), "Parametreler yazıldı.", "Parameters are written.",
                 "Parametreler yazılamadı.", "Parameters are not written.");
@@ -175,7 +175,7 @@ namespace CeviriciKonfigurasyon
 
         private void gonderBtn_Click(object sender, EventArgs e)
         {
-            E700_Params.ADRS = (short)adresNumeric.Value;
+            E700_Params.ADRS = (short)SayiGiris.Deger(adresNumeric);
             E700_Params.BAUD = (short)baudCombo.SelectedIndex;
             CommSend = true;
         }
@@ -188,13 +188,13 @@ namespace CeviriciKonfigurasyon
 
         private void komutBtn_Click(object sender, EventArgs e)
         {
-            Mesaj(MainForm.E700SendCMD((short)komutNumeric.Value), "Komut gönderildi.", "The command is sent.",
+            Mesaj(MainForm.E700SendCMD((short)SayiGiris.Deger(komutNumeric)), "Komut gönderildi.", "The command is sent.",
                 "Komut gönderilemedi.", "The command is not sent.");
         }
 
         private void ciktiBtn_Click(object sender, EventArgs e)
         {
-            Mesaj(MainForm.E700SendDOUT((short)ciktiNumeric.Value), "Çıkış değeri gönderildi.",
+            Mesaj(MainForm.E700SendDOUT((short)SayiGiris.Deger(ciktiNumeric)), "Çıkış değeri gönderildi.",
                 "The output value is sent.", "Çıkış değeri gönderilemedi.", "The output value is not sent.");
         }
 
@@ -212,10 +212,9 @@ namespace CeviriciKonfigurasyon
             while (MainForm.SaveFileOpens)
             {
                 Thread.Sleep(10);
-                Application.DoEvents();
             }
             if (MainForm.SaveFileResult == DialogResult.OK)
-                File.WriteAllLines(MainForm.SaveFileName, Sayilar().Select(N => (short)N.Value).Concat(Etiket())
+                File.WriteAllLines(MainForm.SaveFileName, Sayilar().Select(N => (short)SayiGiris.Deger(N)).Concat(Etiket())
                     .Select(V => V.ToString()));
         }
 
@@ -225,7 +224,6 @@ namespace CeviriciKonfigurasyon
             while (MainForm.OpenFileOpens)
             {
                 Thread.Sleep(10);
-                Application.DoEvents();
             }
             if (MainForm.OpenFileResult != DialogResult.OK) return;
             short[] V = File.ReadAllLines(MainForm.OpenFileName).Select(short.Parse).ToArray();

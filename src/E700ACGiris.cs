@@ -84,11 +84,11 @@ namespace CeviriciKonfigurasyon
 
         private void TakeParams()
         {
-            P.OUTTYPE = (short)cikisTipiNumeric.Value;
-            P.ZERO = (short)zeroNumeric.Value;
-            P.SPAN = (short)spanNumeric.Value;
-            P.INTYPE = (short)girisTipiNumeric.Value;
-            P.CURDIR = (short)akimYonuNumeric.Value;
+            P.OUTTYPE = (short)SayiGiris.Deger(cikisTipiNumeric);
+            P.ZERO = (short)SayiGiris.Deger(zeroNumeric);
+            P.SPAN = (short)SayiGiris.Deger(spanNumeric);
+            P.INTYPE = (short)SayiGiris.Deger(girisTipiNumeric);
+            P.CURDIR = (short)SayiGiris.Deger(akimYonuNumeric);
         }
 
         private void ShowMsg(string Tur, string Eng)
@@ -137,14 +137,14 @@ namespace CeviriciKonfigurasyon
 
         private void komutBtn_Click(object sender, EventArgs e)
         {
-            P.KOMUT = (short)komutNumeric.Value;
+            P.KOMUT = (short)SayiGiris.Deger(komutNumeric);
             SendResult(MainForm.E700ACGirisSendCMD(P.KOMUT));
         }
 
         private void degerBtn_Click(object sender, EventArgs e)
         {
-            P.KOMUT = (short)komutNumeric.Value;
-            P.CLBVAL = (short)degerNumeric.Value;
+            P.KOMUT = (short)SayiGiris.Deger(komutNumeric);
+            P.CLBVAL = (short)SayiGiris.Deger(degerNumeric);
             SendResult(MainForm.E700ACGirisSendDOUT(P.KOMUT, P.CLBVAL));
         }
 
@@ -170,7 +170,6 @@ namespace CeviriciKonfigurasyon
             while (MainForm.SaveFileOpens)
             {
                 Thread.Sleep(10);
-                Application.DoEvents();
             }
             if (MainForm.SaveFileResult != DialogResult.OK) return;
             TakeParams();
@@ -184,7 +183,6 @@ namespace CeviriciKonfigurasyon
             while (MainForm.OpenFileOpens)
             {
                 Thread.Sleep(10);
-                Application.DoEvents();
             }
             if (MainForm.OpenFileResult != DialogResult.OK) return;
             string[] Lines = File.ReadAllLines(MainForm.OpenFileName);

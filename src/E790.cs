@@ -87,13 +87,13 @@ namespace CeviriciKonfigurasyon
 
         private void TakeParams()
         {
-            E790_Params.Zero = (short)sifirNumeric.Value;
-            E790_Params.Span = (short)aralikNumeric.Value;
-            E790_Params.OutSrc = (short)kaynakNumeric.Value;
-            E790_Params.OutTyp = (short)cikisTipiNumeric.Value;
+            E790_Params.Zero = (short)SayiGiris.Deger(sifirNumeric);
+            E790_Params.Span = (short)SayiGiris.Deger(aralikNumeric);
+            E790_Params.OutSrc = (short)SayiGiris.Deger(kaynakNumeric);
+            E790_Params.OutTyp = (short)SayiGiris.Deger(cikisTipiNumeric);
             decimal Carpan = (decimal)Math.Pow(10, altNumeric.DecimalPlaces);
-            E790_Params.Outl = (short)(altNumeric.Value * Carpan);
-            E790_Params.Outh = (short)(ustNumeric.Value * Carpan);
+            E790_Params.Outl = (short)(SayiGiris.Deger(altNumeric) * Carpan);
+            E790_Params.Outh = (short)(SayiGiris.Deger(ustNumeric) * Carpan);
         }
 
         private static void Bekle(Func<bool> Acik)
@@ -101,7 +101,6 @@ namespace CeviriciKonfigurasyon
             while (Acik())
             {
                 Thread.Sleep(10);
-                Application.DoEvents();
             }
         }
 
@@ -175,7 +174,7 @@ namespace CeviriciKonfigurasyon
 
         private void komutBtn_Click(object sender, EventArgs e)
         {
-            if (MainForm.E790SendCMD((short)komutNumeric.Value) == TModbusResult.mrOK)
+            if (MainForm.E790SendCMD((short)SayiGiris.Deger(komutNumeric)) == TModbusResult.mrOK)
                 Mesaj("Komut gönderildi.", "Command is sent.");
             else
                 Mesaj("Komut gönderilemedi.", "Command is not sent.");
@@ -183,7 +182,7 @@ namespace CeviriciKonfigurasyon
 
         private void cikisBtn_Click(object sender, EventArgs e)
         {
-            if (MainForm.E790SendDOUT((short)cikisNumeric.Value) == TModbusResult.mrOK)
+            if (MainForm.E790SendDOUT((short)SayiGiris.Deger(cikisNumeric)) == TModbusResult.mrOK)
                 Mesaj("Çıkış değeri gönderildi.", "Output value is sent.");
             else
                 Mesaj("Çıkış değeri gönderilemedi.", "Output value is not sent.");

@@ -85,8 +85,8 @@ namespace CeviriciKonfigurasyon
 
         private short[] Degerler()
         {
-            return new short[] { (short)girisTipiNumeric.Value, (short)sifirNumeric.Value,
-                (short)skalaNumeric.Value, (short)sensorKopukNumeric.Value, (short)akimYonuNumeric.Value };
+            return new short[] { (short)SayiGiris.Deger(girisTipiNumeric), (short)SayiGiris.Deger(sifirNumeric),
+                (short)SayiGiris.Deger(skalaNumeric), (short)SayiGiris.Deger(sensorKopukNumeric), (short)SayiGiris.Deger(akimYonuNumeric) };
         }
 
         private static void ParamAl(short[] D)
@@ -158,14 +158,14 @@ namespace CeviriciKonfigurasyon
 
         private void komutBtn_Click(object sender, EventArgs e)
         {
-            EMST27_Params.KOMUT = (short)komutNumeric.Value;
+            EMST27_Params.KOMUT = (short)SayiGiris.Deger(komutNumeric);
             KomutMesaj(MainForm.EPRMCEVSendCMD(EMST27_Params.KOMUT));
         }
 
         private void cikisBtn_Click(object sender, EventArgs e)
         {
-            EMST27_Params.KOMUT = (short)komutNumeric.Value;
-            EMST27_Params.CLBVAL = (short)kalibDegerNumeric.Value;
+            EMST27_Params.KOMUT = (short)SayiGiris.Deger(komutNumeric);
+            EMST27_Params.CLBVAL = (short)SayiGiris.Deger(kalibDegerNumeric);
             KomutMesaj(MainForm.EPRMCEVSendDOUT(EMST27_Params.KOMUT, EMST27_Params.CLBVAL));
         }
 
@@ -191,7 +191,6 @@ namespace CeviriciKonfigurasyon
             while (Acik())
             {
                 Thread.Sleep(50);
-                Application.DoEvents();
             }
         }
 

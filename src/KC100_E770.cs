@@ -83,17 +83,9 @@ namespace CeviriciKonfigurasyon
                 KC100_E770_Params.Curl, KC100_E770_Params.Curh, KC100_E770_Params.Konbtad };
             for (int i = 0; i < V.Length; i++)
             {
-                Deger(Numerics()[i]);
+                SayiGiris.Deger(Numerics()[i]);
                 Numerics()[i].Value = V[i];
             }
-        }
-
-        // Mono's NumericUpDown drops the first edit after a typed value was taken, so the text is read.
-        private static short Deger(NumericUpDown N)
-        {
-            decimal V;
-            if (decimal.TryParse(N.Text, out V) && V >= N.Minimum && V <= N.Maximum) N.Value = V;
-            return (short)N.Value;
         }
 
         private void timer1_Tick(object sender, EventArgs e)
@@ -137,7 +129,7 @@ namespace CeviriciKonfigurasyon
 
         private void yazBtn_Click(object sender, EventArgs e)
         {
-            SetParams(Numerics().Select(Deger).ToArray());
+            SetParams(Numerics().Select(n => (short)SayiGiris.Deger(n)).ToArray());
             MsgSyc = 0;
             yazSyc = 30;
             MainForm.KC100WriteParam = true;
@@ -146,7 +138,7 @@ namespace CeviriciKonfigurasyon
         private void daBtn_Click(object sender, EventArgs e)
         {
             DaCalType = Convert.ToInt32(((Button)sender).Tag);
-            DaCalValue = Deger(daDegerNumeric);
+            DaCalValue = (int)SayiGiris.Deger(daDegerNumeric);
             MainForm.KC100DaCalib = true;
         }
 
@@ -162,7 +154,6 @@ namespace CeviriciKonfigurasyon
             while (Opens)
             {
                 Thread.Sleep(10);
-                Application.DoEvents();
             }
         }
 
@@ -170,7 +161,7 @@ namespace CeviriciKonfigurasyon
         {
             Bekle(ref MainForm.SaveFileOpens);
             if (MainForm.SaveFileResult == DialogResult.OK)
-                File.WriteAllLines(MainForm.SaveFileName, Numerics().Select(n => Deger(n).ToString()));
+                File.WriteAllLines(MainForm.SaveFileName, Numerics().Select(n => ((short)SayiGiris.Deger(n)).ToString()));
         }
 
         private void acBtn_Click(object sender, EventArgs e)

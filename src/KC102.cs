@@ -161,7 +161,7 @@ namespace CeviriciKonfigurasyon
 
         private short[] Degerler()
         {
-            return Array.ConvertAll(Girisler(), n => (short)Math.Round(n.Value * (n.DecimalPlaces == DP ? 10 : 1)));
+            return Array.ConvertAll(Girisler(), n => (short)Math.Round(SayiGiris.Deger(n) * (n.DecimalPlaces == DP ? 10 : 1)));
         }
 
         private static void ParametreAl(short[] V)
@@ -192,15 +192,15 @@ namespace CeviriciKonfigurasyon
 
         private void komutBtn_Click(object sender, EventArgs e)
         {
-            KC102_Params.KOMUT = (short)komutNumeric.Value;
+            KC102_Params.KOMUT = (short)SayiGiris.Deger(komutNumeric);
             Mesaj(MainForm.KC100YENISendCMD(DevAddress, KC102_Params.KOMUT) == TModbusResult.mrOK,
                 "Komut gönderildi.", "Command is sent.", "Komut gönderilemedi.", "Command is not sent.");
         }
 
         private void doutBtn_Click(object sender, EventArgs e)
         {
-            KC102_Params.KOMUT = (short)komutNumeric.Value;
-            KC102_Params.CLBVAL = (short)clbDegerNumeric.Value;
+            KC102_Params.KOMUT = (short)SayiGiris.Deger(komutNumeric);
+            KC102_Params.CLBVAL = (short)SayiGiris.Deger(clbDegerNumeric);
             Mesaj(MainForm.KC100YENISendDOUT(DevAddress, KC102_Params.KOMUT, KC102_Params.CLBVAL) == TModbusResult.mrOK,
                 "Değer gönderildi.", "Value is sent.", "Değer gönderilemedi.", "Value is not sent.");
         }
@@ -224,7 +224,6 @@ namespace CeviriciKonfigurasyon
             while (Opens)
             {
                 Thread.Sleep(10);
-                Application.DoEvents();
             }
             return Result == DialogResult.OK;
         }

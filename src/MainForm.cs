@@ -2515,7 +2515,8 @@ namespace CeviriciKonfigurasyon
                             // opened at 1200 baud and left for a second. Only then is the buffer
                             // parsed, and CommState is true only if a complete frame arrived.
                             case 0:
-                                if (!KC100Serial.IsOpen) KC100Serial.Open();
+                                // The port follows the latest choice in the COM Port menu.
+                                if (!KC100Serial.IsOpen) { KC100Serial.PortName = PortName; KC100Serial.Open(); }
                                 Thread.Sleep(1000);
                                 KC100CommFunction();
                                 KC100Serial.Close();
