@@ -156,7 +156,7 @@ namespace CeviriciKonfigurasyon
         private void TakeParams()
         {
             for (int i = 0; i < Yazilan.Length; i++)
-                Ata(Yazilan[i], Girisler[i].Value);
+                Ata(Yazilan[i], SayiGiris.Deger(Girisler[i]));
             string T = tagTextbox.Text.PadRight(12);
             for (int i = 0; i < 6; i++)
                 KC200_E780_Params.TAG[i] = (short)(((byte)T[2 * i] << 8) | (byte)T[2 * i + 1]);
@@ -177,25 +177,25 @@ namespace CeviriciKonfigurasyon
 
         private void komutBtn_Click(object sender, EventArgs e)
         {
-            Komut(MainForm.KC200SendCMD((short)komutNumeric.Value));
+            Komut(MainForm.KC200SendCMD((short)SayiGiris.Deger(komutNumeric)));
         }
 
         private void komut2Btn_Click(object sender, EventArgs e)
         {
-            Komut(MainForm.KC200SendCMD2((short)komutNumeric.Value));
+            Komut(MainForm.KC200SendCMD2((short)SayiGiris.Deger(komutNumeric)));
         }
 
         private void cikisBtn_Click(object sender, EventArgs e)
         {
-            Komut(MainForm.KC200SendDOUT((short)cikisNumeric.Value));
+            Komut(MainForm.KC200SendDOUT((short)SayiGiris.Deger(cikisNumeric)));
         }
 
         private void hartBtn_Click(object sender, EventArgs e)
         {
-            KC200_E780_Params.Byte1 = (short)byte1Numeric.Value;
-            KC200_E780_Params.Byte2 = (short)byte2Numeric.Value;
-            KC200_E780_Params.Byte3 = (short)byte3Numeric.Value;
-            Komut(MainForm.KC200WriteHARTParams((byte)hartNumeric.Value));
+            KC200_E780_Params.Byte1 = (short)SayiGiris.Deger(byte1Numeric);
+            KC200_E780_Params.Byte2 = (short)SayiGiris.Deger(byte2Numeric);
+            KC200_E780_Params.Byte3 = (short)SayiGiris.Deger(byte3Numeric);
+            Komut(MainForm.KC200WriteHARTParams((byte)SayiGiris.Deger(hartNumeric)));
         }
 
         private void logBtn_Click(object sender, EventArgs e)
@@ -208,7 +208,8 @@ namespace CeviriciKonfigurasyon
         }
 
         /// <summary>
-        /// Asks MainForm to show a file dialog and waits until it has closed.
+        /// Asks MainForm to show a file dialog and waits until it has closed, without pumping this
+        /// window's messages meanwhile (Mono crashed drawing from both threads).
         /// </summary>
         private static bool Dosya(ref bool Opens, ref DialogResult Result)
         {
@@ -216,7 +217,6 @@ namespace CeviriciKonfigurasyon
             while (Opens)
             {
                 Thread.Sleep(10);
-                Application.DoEvents();
             }
             return Result == DialogResult.OK;
         }
