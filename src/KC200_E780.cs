@@ -232,20 +232,7 @@ namespace CeviriciKonfigurasyon
         private void acBtn_Click(object sender, EventArgs e)
         {
             if (!Dosya(ref MainForm.OpenFileOpens, ref MainForm.OpenFileResult)) return;
-            float[] V;
-            try
-            {
-                V = File.ReadAllLines(MainForm.OpenFileName).Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();
-            }
-            catch (Exception)
-            {
-                V = new float[0];
-            }
-            if (V.Length != Yazilan.Length + 6)
-            {
-                Mesaj(false, "", "", "Dosya okunamadı.", "The file is not read.");
-                return;
-            }
+            float[] V = File.ReadAllLines(MainForm.OpenFileName).Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();
             for (int i = 0; i < Yazilan.Length; i++)
                 Ata(Yazilan[i], V[i]);
             for (int i = 0; i < 6; i++)
