@@ -27,7 +27,8 @@ namespace CeviriciKonfigurasyon.Tests
             ProcessStartInfo Info = new ProcessStartInfo("python3",
                 Path.Combine(Dir, "stubs", "device.py") + " " + Family + " " + Port + " " + string.Join(" ", Options));
             Info.UseShellExecute = false;
-            if (File.Exists(Port)) File.Delete(Port);
+            // A dangling link of an earlier stand-in goes too: its pty number may come back to life.
+            File.Delete(Port);
             Device = Process.Start(Info);
             for (int i = 0; i < 100 && !File.Exists(Port); i++) Thread.Sleep(50);
             if (MainForm.Param == null) MainForm.Param = new TParam();
