@@ -106,7 +106,7 @@ namespace CeviriciKonfigurasyon
                 ParamLoad = false;
                 LoadParams();
             }
-            string[] Lines = { "PV = " + P.PV, "CUR = " + P.CUR, "FLAG = " + P.FLAG, "KANAL = " + P.KANAL,
+            string[] Lines = { "PV = " + P.PV, "CUR = " + P.NokDiv(2, P.CUR).ToString(P.NokForm(2)) + " mA", "FLAG = " + P.FLAG, "KANAL = " + P.KANAL,
                 "KANAL2 = " + P.KANAL2, "VZEROCR = " + P.VZEROCR, "VSPANCR = " + P.VSPANCR,
                 "AZEROCR = " + P.AZEROCR, "ASPANCR = " + P.ASPANCR, "A002CR = " + P.A002CR,
                 "MA4CR = " + P.MA4CR, "MA20CR = " + P.MA20CR };

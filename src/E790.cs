@@ -131,7 +131,7 @@ namespace CeviriciKonfigurasyon
             string[] Satirlar = {
                 "PVRMS = " + E790_Params.PVRMS,
                 "PVP_P = " + E790_Params.PVP_P,
-                "CUR = " + E790_Params.CUR,
+                "CUR = " + E790_Params.NokDiv(2, E790_Params.CUR).ToString(E790_Params.NokForm(2)) + " mA",
                 "GIRISTIP = " + E790_Params.GIRISTIP,
                 Dil("Giriş Aralığı = ", "Input Range = ") + (Giris1A ? "1 A" : "5 A") };
             if (KalibMode)

@@ -65,7 +65,7 @@ namespace CeviriciKonfigurasyon.Tests
                 Assert.Equal(4.00m, Num(F, "altNumeric").Value);
                 string[] Liste = Get<ListBox>(F, "degerListbox").Items.Cast<string>().ToArray();
                 Assert.Contains("PVRMS = 253", Liste);
-                Assert.Contains("CUR = 1205", Liste);
+                Assert.Contains("CUR = 12.05 mA", Liste);
                 Assert.Contains("Input Range = 1 A", Liste);
                 Assert.Equal("CONNECTED", Get<Label>(F, "baglantiLabel").Text);
                 Assert.Equal("Parameters are downloaded.", Mesaj(F));
