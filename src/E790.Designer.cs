@@ -266,6 +266,7 @@ namespace CeviriciKonfigurasyon
             this.Name = "E790";
             this.StartPosition = FormStartPosition.CenterScreen;
             this.VisibleChanged += new EventHandler(this.E790_VisibleChanged);
+            this.FormClosed += new FormClosedEventHandler(this.E790_FormClosed);
             this.tabControl1.ResumeLayout(false);
             this.parametreTab.ResumeLayout(false);
             this.parametreTab.PerformLayout();

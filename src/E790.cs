@@ -115,6 +115,11 @@ namespace CeviriciKonfigurasyon
             }
         }
 
+        private void E790_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            KalibMode = false;
+        }
+
         private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
         {
             KalibMode = tabControl1.SelectedTab == kalibrasyonTab;

@@ -159,7 +159,7 @@ def e790():
     regs = block(0, [253, 716, 1205, 0, 0])
     regs.update(block(10, [0, 0]))
     regs.update(block(15, [0, 500, 0, 0, 400, 2000]))
-    regs.update(block(25, [0, 820, 4010, 12, 30, 25100, 70900]))
+    regs.update(block(25, [0, 820, 4010, 12, 30, 25100, 30900]))
     return ModbusDevice(1, regs, {18: 3})
 
 
