@@ -57,6 +57,14 @@ namespace CeviriciKonfigurasyon.Tests
                 write(Fd, B, (IntPtr)B.Length);
             }
 
+            /// <summary>
+            /// Closes the device's end, as an unplugged adapter or a device that went away.
+            /// </summary>
+            public void Hangup()
+            {
+                close(Fd);
+            }
+
             public void Dispose()
             {
                 MainForm.Modbus.Close();
@@ -81,6 +89,15 @@ namespace CeviriciKonfigurasyon.Tests
                 for (int i = 8; i < 24; i++) Assert.Equal(Sent[i - 8], Sent[i]);
                 Assert.Equal(0, Pty.Waiting());
             }
+        }
+
+        [Fact]
+        public void PortThatFailsGivesNoResponse()
+        {
+            HandPty Pty = new HandPty();
+            Pty.Hangup();
+            Assert.Equal(TModbusResult.mrNORESPONSE, MainForm.FindEPRMCEVDevice());
+            MainForm.Modbus.Close();
         }
 
         [Fact]
