@@ -68,7 +68,7 @@ namespace CeviriciKonfigurasyon
         private void ParametreYukle()
         {
             for (int i = 0; i < Adlar.Length; i++)
-                Sayilar()[i].Value = Al(Adlar[i]);
+                SayiGiris.Koy(Sayilar()[i], Al(Adlar[i]));
             etiketTextbox.Text = new string(E700_Params.TAG.SelectMany(W => new[] { (char)((W >> 8) & 0xFF),
                 (char)(W & 0xFF) }).ToArray()).TrimEnd(' ', '\0');
             for (int i = 0; i < 21; i++)
@@ -76,7 +76,7 @@ namespace CeviriciKonfigurasyon
                 ozelGrid.Rows[i].Cells[0].Value = E700_Params.CUSTX[i];
                 ozelGrid.Rows[i].Cells[1].Value = E700_Params.CUSTY[i];
             }
-            adresNumeric.Value = E700_Params.ADRS;
+            SayiGiris.Koy(adresNumeric, E700_Params.ADRS);
             baudCombo.SelectedIndex = E700_Params.BAUD;
         }
 

@@ -75,11 +75,11 @@ namespace CeviriciKonfigurasyon
 
         private void LoadParams()
         {
-            cikisTipiNumeric.Value = P.OUTTYPE;
-            zeroNumeric.Value = P.ZERO;
-            spanNumeric.Value = P.SPAN;
-            girisTipiNumeric.Value = P.INTYPE;
-            akimYonuNumeric.Value = P.CURDIR;
+            SayiGiris.Koy(cikisTipiNumeric, P.OUTTYPE);
+            SayiGiris.Koy(zeroNumeric, P.ZERO);
+            SayiGiris.Koy(spanNumeric, P.SPAN);
+            SayiGiris.Koy(girisTipiNumeric, P.INTYPE);
+            SayiGiris.Koy(akimYonuNumeric, P.CURDIR);
         }
 
         private void TakeParams()

@@ -68,10 +68,10 @@ namespace CeviriciKonfigurasyon
         private void LoadParams()
         {
             Yukleniyor = true;
-            sifirNumeric.Value = E790_Params.Zero;
-            aralikNumeric.Value = E790_Params.Span;
-            kaynakNumeric.Value = E790_Params.OutSrc;
-            cikisTipiNumeric.Value = E790_Params.OutTyp == 0 ? 0 : 1;
+            SayiGiris.Koy(sifirNumeric, E790_Params.Zero);
+            SayiGiris.Koy(aralikNumeric, E790_Params.Span);
+            SayiGiris.Koy(kaynakNumeric, E790_Params.OutSrc);
+            SayiGiris.Koy(cikisTipiNumeric, E790_Params.OutTyp == 0 ? 0 : 1);
             int DP = E790_Params.OutTyp == 0 ? 2 : 0;
             foreach (NumericUpDown N in new[] { altNumeric, ustNumeric })
             {
@@ -80,8 +80,8 @@ namespace CeviriciKonfigurasyon
                 N.Minimum = (decimal)E790_Params.NokDiv(DP, short.MinValue);
                 N.Maximum = (decimal)E790_Params.NokDiv(DP, short.MaxValue);
             }
-            altNumeric.Value = (decimal)E790_Params.NokDiv(DP, E790_Params.Outl);
-            ustNumeric.Value = (decimal)E790_Params.NokDiv(DP, E790_Params.Outh);
+            SayiGiris.Koy(altNumeric, (decimal)E790_Params.NokDiv(DP, E790_Params.Outl));
+            SayiGiris.Koy(ustNumeric, (decimal)E790_Params.NokDiv(DP, E790_Params.Outh));
             Yukleniyor = false;
         }
 

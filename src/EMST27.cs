@@ -76,11 +76,11 @@ namespace CeviriciKonfigurasyon
 
         private void ParamYukle()
         {
-            girisTipiNumeric.Value = EMST27_Params.INTYPE;
-            sifirNumeric.Value = EMST27_Params.ZERO;
-            skalaNumeric.Value = EMST27_Params.SPAN;
-            sensorKopukNumeric.Value = EMST27_Params.SBRK;
-            akimYonuNumeric.Value = EMST27_Params.CURDIR;
+            SayiGiris.Koy(girisTipiNumeric, EMST27_Params.INTYPE);
+            SayiGiris.Koy(sifirNumeric, EMST27_Params.ZERO);
+            SayiGiris.Koy(skalaNumeric, EMST27_Params.SPAN);
+            SayiGiris.Koy(sensorKopukNumeric, EMST27_Params.SBRK);
+            SayiGiris.Koy(akimYonuNumeric, EMST27_Params.CURDIR);
         }
 
         private short[] Degerler()

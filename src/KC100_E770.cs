@@ -82,10 +82,7 @@ namespace CeviriciKonfigurasyon
             short[] V = { KC100_E770_Params.InputType, KC100_E770_Params.Zero, KC100_E770_Params.Span,
                 KC100_E770_Params.Curl, KC100_E770_Params.Curh, KC100_E770_Params.Konbtad };
             for (int i = 0; i < V.Length; i++)
-            {
-                SayiGiris.Deger(Numerics()[i]);
-                Numerics()[i].Value = V[i];
-            }
+                SayiGiris.Koy(Numerics()[i], V[i]);
         }
 
         private void timer1_Tick(object sender, EventArgs e)

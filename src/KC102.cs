@@ -127,7 +127,7 @@ namespace CeviriciKonfigurasyon
 
         private static void Ayarla(NumericUpDown N, decimal V)
         {
-            N.Value = Math.Max(N.Minimum, Math.Min(N.Maximum, V));
+            SayiGiris.Koy(N, Math.Max(N.Minimum, Math.Min(N.Maximum, V)));
         }
 
         private void SinirAyarla()

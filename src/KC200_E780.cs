@@ -148,7 +148,7 @@ namespace CeviriciKonfigurasyon
         private void LoadParams()
         {
             for (int i = 0; i < Yazilan.Length; i++)
-                Girisler[i].Value = Math.Max(Girisler[i].Minimum, Math.Min(Girisler[i].Maximum, (decimal)Deger(Yazilan[i])));
+                SayiGiris.Koy(Girisler[i], Math.Max(Girisler[i].Minimum, Math.Min(Girisler[i].Maximum, (decimal)Deger(Yazilan[i]))));
             tagTextbox.Text = new string(KC200_E780_Params.TAG
                 .SelectMany(w => new[] { (char)(byte)(w >> 8), (char)(byte)w }).ToArray()).TrimEnd(' ', '\0');
         }

@@ -14,5 +14,15 @@ namespace CeviriciKonfigurasyon
             if (decimal.TryParse(N.Text, out V) && V >= N.Minimum && V <= N.Maximum) N.Value = V;
             return N.Value;
         }
+
+        /// <summary>
+        /// Sets the Value so that the text shows it too: the entry is taken first, or a Value that
+        /// Mono kept stale would equal V and leave the typed text on the screen.
+        /// </summary>
+        public static void Koy(NumericUpDown N, decimal V)
+        {
+            Deger(N);
+            N.Value = V;
+        }
     }
 }
