@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace CeviriciKonfigurasyon
@@ -208,24 +207,14 @@ namespace CeviriciKonfigurasyon
 
         private void kaydetBtn_Click(object sender, EventArgs e)
         {
-            MainForm.SaveFileOpens = true;
-            while (MainForm.SaveFileOpens)
-            {
-                Thread.Sleep(10);
-            }
-            if (MainForm.SaveFileResult == DialogResult.OK)
-                File.WriteAllLines(MainForm.SaveFileName, Sayilar().Select(N => (short)SayiGiris.Deger(N)).Concat(Etiket())
-                    .Select(V => V.ToString()));
+            if (!DosyaDiyalog.Ac(ref MainForm.SaveFileOpens, ref MainForm.SaveFileResult)) return;
+            File.WriteAllLines(MainForm.SaveFileName, Sayilar().Select(N => (short)SayiGiris.Deger(N)).Concat(Etiket())
+                .Select(V => V.ToString()));
         }
 
         private void acBtn_Click(object sender, EventArgs e)
         {
-            MainForm.OpenFileOpens = true;
-            while (MainForm.OpenFileOpens)
-            {
-                Thread.Sleep(10);
-            }
-            if (MainForm.OpenFileResult != DialogResult.OK) return;
+            if (!DosyaDiyalog.Ac(ref MainForm.OpenFileOpens, ref MainForm.OpenFileResult)) return;
             short[] V = File.ReadAllLines(MainForm.OpenFileName).Select(short.Parse).ToArray();
             Koy(V);
             E700_Params.TAG = V.Skip(12).Take(16).ToArray();

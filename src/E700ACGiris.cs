@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Threading;
 using System.Windows.Forms;
 using P = CeviriciKonfigurasyon.E700ACGiris_Params;
 
@@ -166,12 +165,7 @@ namespace CeviriciKonfigurasyon
 
         private void kaydetBtn_Click(object sender, EventArgs e)
         {
-            MainForm.SaveFileOpens = true;
-            while (MainForm.SaveFileOpens)
-            {
-                Thread.Sleep(10);
-            }
-            if (MainForm.SaveFileResult != DialogResult.OK) return;
+            if (!DosyaDiyalog.Ac(ref MainForm.SaveFileOpens, ref MainForm.SaveFileResult)) return;
             TakeParams();
             File.WriteAllLines(MainForm.SaveFileName, new string[] { P.OUTTYPE.ToString(), P.ZERO.ToString(),
                 P.SPAN.ToString(), P.INTYPE.ToString(), P.CURDIR.ToString() });
@@ -179,12 +173,7 @@ namespace CeviriciKonfigurasyon
 
         private void acBtn_Click(object sender, EventArgs e)
         {
-            MainForm.OpenFileOpens = true;
-            while (MainForm.OpenFileOpens)
-            {
-                Thread.Sleep(10);
-            }
-            if (MainForm.OpenFileResult != DialogResult.OK) return;
+            if (!DosyaDiyalog.Ac(ref MainForm.OpenFileOpens, ref MainForm.OpenFileResult)) return;
             string[] Lines = File.ReadAllLines(MainForm.OpenFileName);
             P.OUTTYPE = short.Parse(Lines[0]);
             P.ZERO = short.Parse(Lines[1]);

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace CeviriciKonfigurasyon
@@ -94,14 +93,6 @@ namespace CeviriciKonfigurasyon
             decimal Carpan = (decimal)Math.Pow(10, altNumeric.DecimalPlaces);
             E790_Params.Outl = (short)(SayiGiris.Deger(altNumeric) * Carpan);
             E790_Params.Outh = (short)(SayiGiris.Deger(ustNumeric) * Carpan);
-        }
-
-        private static void Bekle(Func<bool> Acik)
-        {
-            while (Acik())
-            {
-                Thread.Sleep(10);
-            }
         }
 
         private void E790_VisibleChanged(object sender, EventArgs e)
@@ -203,9 +194,7 @@ namespace CeviriciKonfigurasyon
 
         private void kaydetBtn_Click(object sender, EventArgs e)
         {
-            MainForm.SaveFileOpens = true;
-            Bekle(() => MainForm.SaveFileOpens);
-            if (MainForm.SaveFileResult != DialogResult.OK) return;
+            if (!DosyaDiyalog.Ac(ref MainForm.SaveFileOpens, ref MainForm.SaveFileResult)) return;
             TakeParams();
             File.WriteAllLines(MainForm.SaveFileName, new[] { E790_Params.Zero, E790_Params.Span, E790_Params.OutSrc,
                 E790_Params.OutTyp, E790_Params.Outl, E790_Params.Outh }.Select(v => v.ToString()));
@@ -214,9 +203,7 @@ namespace CeviriciKonfigurasyon
 
         private void acBtn_Click(object sender, EventArgs e)
         {
-            MainForm.OpenFileOpens = true;
-            Bekle(() => MainForm.OpenFileOpens);
-            if (MainForm.OpenFileResult != DialogResult.OK) return;
+            if (!DosyaDiyalog.Ac(ref MainForm.OpenFileOpens, ref MainForm.OpenFileResult)) return;
             short[] D = File.ReadAllLines(MainForm.OpenFileName).Select(short.Parse).ToArray();
             E790_Params.Zero = D[0];
             E790_Params.Span = D[1];

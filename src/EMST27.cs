@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace CeviriciKonfigurasyon
@@ -186,28 +185,16 @@ namespace CeviriciKonfigurasyon
             ComLog.BringToFront();
         }
 
-        private static void Bekle(Func<bool> Acik)
-        {
-            while (Acik())
-            {
-                Thread.Sleep(50);
-            }
-        }
-
         private void kaydetBtn_Click(object sender, EventArgs e)
         {
             short[] D = Degerler();
-            MainForm.SaveFileOpens = true;
-            Bekle(() => MainForm.SaveFileOpens);
-            if (MainForm.SaveFileResult != DialogResult.OK) return;
+            if (!DosyaDiyalog.Ac(ref MainForm.SaveFileOpens, ref MainForm.SaveFileResult)) return;
             File.WriteAllLines(MainForm.SaveFileName, Array.ConvertAll(D, x => x.ToString()));
         }
 
         private void acBtn_Click(object sender, EventArgs e)
         {
-            MainForm.OpenFileOpens = true;
-            Bekle(() => MainForm.OpenFileOpens);
-            if (MainForm.OpenFileResult != DialogResult.OK) return;
+            if (!DosyaDiyalog.Ac(ref MainForm.OpenFileOpens, ref MainForm.OpenFileResult)) return;
             ParamAl(Array.ConvertAll(File.ReadAllLines(MainForm.OpenFileName), short.Parse));
             ParamYukle();
         }

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace CeviriciKonfigurasyon
@@ -145,26 +144,15 @@ namespace CeviriciKonfigurasyon
             MainForm.KC100AdCalib = true;
         }
 
-        private static void Bekle(ref bool Opens)
-        {
-            Opens = true;
-            while (Opens)
-            {
-                Thread.Sleep(10);
-            }
-        }
-
         private void kaydetBtn_Click(object sender, EventArgs e)
         {
-            Bekle(ref MainForm.SaveFileOpens);
-            if (MainForm.SaveFileResult == DialogResult.OK)
-                File.WriteAllLines(MainForm.SaveFileName, Numerics().Select(n => ((short)SayiGiris.Deger(n)).ToString()));
+            if (!DosyaDiyalog.Ac(ref MainForm.SaveFileOpens, ref MainForm.SaveFileResult)) return;
+            File.WriteAllLines(MainForm.SaveFileName, Numerics().Select(n => ((short)SayiGiris.Deger(n)).ToString()));
         }
 
         private void acBtn_Click(object sender, EventArgs e)
         {
-            Bekle(ref MainForm.OpenFileOpens);
-            if (MainForm.OpenFileResult != DialogResult.OK) return;
+            if (!DosyaDiyalog.Ac(ref MainForm.OpenFileOpens, ref MainForm.OpenFileResult)) return;
             SetParams(File.ReadAllLines(MainForm.OpenFileName).Select(short.Parse).ToArray());
             LoadParams();
         }

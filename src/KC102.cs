@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace CeviriciKonfigurasyon
@@ -218,26 +217,16 @@ namespace CeviriciKonfigurasyon
             comLog.Show();
         }
 
-        private static bool Dosya(ref bool Opens, ref DialogResult Result)
-        {
-            Opens = true;
-            while (Opens)
-            {
-                Thread.Sleep(10);
-            }
-            return Result == DialogResult.OK;
-        }
-
         private void kaydetBtn_Click(object sender, EventArgs e)
         {
-            if (!Dosya(ref MainForm.SaveFileOpens, ref MainForm.SaveFileResult)) return;
+            if (!DosyaDiyalog.Ac(ref MainForm.SaveFileOpens, ref MainForm.SaveFileResult)) return;
             File.WriteAllLines(MainForm.SaveFileName, Array.ConvertAll(Degerler(), x => x.ToString()));
             Mesaj(true, "Parametreler kaydedildi.", "Parameters are saved.", null, null);
         }
 
         private void acBtn_Click(object sender, EventArgs e)
         {
-            if (!Dosya(ref MainForm.OpenFileOpens, ref MainForm.OpenFileResult)) return;
+            if (!DosyaDiyalog.Ac(ref MainForm.OpenFileOpens, ref MainForm.OpenFileResult)) return;
             short[] V = null;
             try
             {

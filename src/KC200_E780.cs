@@ -4,7 +4,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace CeviriciKonfigurasyon
@@ -207,23 +206,9 @@ namespace CeviriciKonfigurasyon
             Log.Show();
         }
 
-        /// <summary>
-        /// Asks MainForm to show a file dialog and waits until it has closed, without pumping this
-        /// window's messages meanwhile (Mono crashed drawing from both threads).
-        /// </summary>
-        private static bool Dosya(ref bool Opens, ref DialogResult Result)
-        {
-            Opens = true;
-            while (Opens)
-            {
-                Thread.Sleep(10);
-            }
-            return Result == DialogResult.OK;
-        }
-
         private void kaydetBtn_Click(object sender, EventArgs e)
         {
-            if (!Dosya(ref MainForm.SaveFileOpens, ref MainForm.SaveFileResult)) return;
+            if (!DosyaDiyalog.Ac(ref MainForm.SaveFileOpens, ref MainForm.SaveFileResult)) return;
             TakeParams();
             File.WriteAllLines(MainForm.SaveFileName, Yazilan.Select(Deger).Concat(KC200_E780_Params.TAG.Select(w => (float)w))
                 .Select(v => v.ToString("R", CultureInfo.InvariantCulture)));
@@ -231,7 +216,7 @@ namespace CeviriciKonfigurasyon
 
         private void acBtn_Click(object sender, EventArgs e)
         {
-            if (!Dosya(ref MainForm.OpenFileOpens, ref MainForm.OpenFileResult)) return;
+            if (!DosyaDiyalog.Ac(ref MainForm.OpenFileOpens, ref MainForm.OpenFileResult)) return;
             float[] V = File.ReadAllLines(MainForm.OpenFileName).Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();
             for (int i = 0; i < Yazilan.Length; i++)
                 Ata(Yazilan[i], V[i]);
