@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using P = CeviriciKonfigurasyon.E700ACGiris_Params;
@@ -38,16 +37,6 @@ namespace CeviriciKonfigurasyon.Tests
         {
             string[] N = { "cikisTipi", "zero", "span", "girisTipi", "akimYonu" };
             for (int i = 0; i < 5; i++) Num(W, N[i]).Value = V[i];
-        }
-
-        private static void Dialog(bool Save, DialogResult Result, string Name)
-        {
-            new Thread(() =>
-            {
-                while (!(Save ? MainForm.SaveFileOpens : MainForm.OpenFileOpens)) Thread.Sleep(5);
-                if (Save) { MainForm.SaveFileResult = Result; MainForm.SaveFileName = Name; MainForm.SaveFileOpens = false; }
-                else { MainForm.OpenFileResult = Result; MainForm.OpenFileName = Name; MainForm.OpenFileOpens = false; }
-            }).Start();
         }
 
         [Fact]
@@ -157,11 +146,11 @@ namespace CeviriciKonfigurasyon.Tests
             string F = Path.GetTempFileName();
             E700ACGiris W = Open();
             SetParams(W, 1, -100, 2000, 2, 1);
-            Dialog(true, DialogResult.OK, F);
+            StandIn.Dialog(DialogResult.OK, F);
             StandIn.Click(W, "kaydetBtn_Click");
             Assert.Equal(new[] { "1", "-100", "2000", "2", "1" }, File.ReadAllLines(F));
             SetParams(W, 0, 0, 0, 0, 0);
-            Dialog(false, DialogResult.OK, F);
+            StandIn.Dialog(DialogResult.OK, F);
             StandIn.Click(W, "acBtn_Click");
             Assert.Equal(2000, Num(W, "span").Value);
             Assert.Equal(-100, P.ZERO);
@@ -175,7 +164,7 @@ namespace CeviriciKonfigurasyon.Tests
             File.WriteAllLines(F, new[] { "1", "-100", "2000", "2", "1" });
             E700ACGiris W = Open();
             SetParams(W, 0, 0, 500, 0, 0);
-            Dialog(false, DialogResult.Cancel, F);
+            StandIn.Dialog(DialogResult.Cancel, F);
             StandIn.Click(W, "acBtn_Click");
             Assert.Equal(500, Num(W, "span").Value);
             Assert.Equal(3000, P.SPAN);

@@ -1,7 +1,6 @@
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -37,17 +36,6 @@ namespace CeviriciKonfigurasyon.Tests
             StandIn.Call(M, "E700CommFunction");
             Assert.Equal("Parameters are downloaded.", Text(W, "mesajLabel"));
             return W;
-        }
-
-        private static void MainFormDialog(bool Save, DialogResult Result, string File)
-        {
-            new Thread(() =>
-            {
-                while (!(Save ? MainForm.SaveFileOpens : MainForm.OpenFileOpens)) Thread.Sleep(5);
-                MainForm.SaveFileResult = MainForm.OpenFileResult = Result;
-                MainForm.SaveFileName = MainForm.OpenFileName = File;
-                MainForm.SaveFileOpens = MainForm.OpenFileOpens = false;
-            }).Start();
         }
 
         [Fact]
@@ -160,15 +148,15 @@ namespace CeviriciKonfigurasyon.Tests
                 NumericUpDown Skala = Ctl<NumericUpDown>(W, "skalaNumeric");
                 Skala.Value = 1234;
                 Ctl<TextBox>(W, "etiketTextbox").Text = "AB";
-                MainFormDialog(true, DialogResult.OK, F);
+                StandIn.Dialog(DialogResult.OK, F);
                 StandIn.Click(W, "kaydetBtn_Click");
                 Assert.Equal("1234", File.ReadAllLines(F)[3]);
                 Skala.Value = 1;
-                MainFormDialog(false, DialogResult.Cancel, F);
+                StandIn.Dialog(DialogResult.Cancel, F);
                 StandIn.Click(W, "acBtn_Click");
                 Assert.Equal(1, Skala.Value);
                 Assert.Equal(1000, E700_Params.SPAN);
-                MainFormDialog(false, DialogResult.OK, F);
+                StandIn.Dialog(DialogResult.OK, F);
                 StandIn.Click(W, "acBtn_Click");
                 Assert.Equal(1234, Skala.Value);
                 Assert.Equal(1234, E700_Params.SPAN);

@@ -1,7 +1,6 @@
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -42,17 +41,6 @@ namespace CeviriciKonfigurasyon.Tests
             StandIn.Call(typeof(MainForm), "E790CommFunction");
             StandIn.Click(F, "timer1_Tick");
             return F;
-        }
-
-        private static void Dialog(DialogResult R, string Name)
-        {
-            MainForm.SaveFileResult = MainForm.OpenFileResult = R;
-            MainForm.SaveFileName = MainForm.OpenFileName = Name;
-            new Thread(() =>
-            {
-                while (!MainForm.SaveFileOpens && !MainForm.OpenFileOpens) Thread.Sleep(5);
-                MainForm.SaveFileOpens = MainForm.OpenFileOpens = false;
-            }).Start();
         }
 
         [Fact]
@@ -159,14 +147,14 @@ namespace CeviriciKonfigurasyon.Tests
                 StandIn.Call(F, "LoadParams");
                 Num(F, "sifirNumeric").Value = 7;
                 Num(F, "altNumeric").Value = 5.00m;
-                Dialog(DialogResult.OK, Dosya);
+                StandIn.Dialog(DialogResult.OK, Dosya);
                 StandIn.Click(F, "kaydetBtn_Click");
                 Assert.Equal(new[] { "7", "500", "0", "0", "500", "2000" }, File.ReadAllLines(Dosya));
                 Num(F, "sifirNumeric").Value = 1;
-                Dialog(DialogResult.Cancel, Dosya);
+                StandIn.Dialog(DialogResult.Cancel, Dosya);
                 StandIn.Click(F, "acBtn_Click");
                 Assert.Equal(1, Num(F, "sifirNumeric").Value);
-                Dialog(DialogResult.OK, Dosya);
+                StandIn.Dialog(DialogResult.OK, Dosya);
                 StandIn.Click(F, "acBtn_Click");
                 Assert.Equal(7, Num(F, "sifirNumeric").Value);
                 Assert.Equal(5.00m, Num(F, "altNumeric").Value);

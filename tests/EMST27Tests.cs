@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -27,16 +26,6 @@ namespace CeviriciKonfigurasyon.Tests
             StandIn.Call(typeof(MainForm), "EPRMCEVCommFunction");
             StandIn.Call(typeof(MainForm), "EPRMCEVCommFunction");
             return F;
-        }
-
-        private static void DiyalogCevapla(bool Kaydet, DialogResult Sonuc, string Dosya)
-        {
-            new Thread(() =>
-            {
-                while (!(Kaydet ? MainForm.SaveFileOpens : MainForm.OpenFileOpens)) Thread.Sleep(10);
-                if (Kaydet) { MainForm.SaveFileResult = Sonuc; MainForm.SaveFileName = Dosya; MainForm.SaveFileOpens = false; }
-                else { MainForm.OpenFileResult = Sonuc; MainForm.OpenFileName = Dosya; MainForm.OpenFileOpens = false; }
-            }).Start();
         }
 
         [Fact]
@@ -120,18 +109,18 @@ namespace CeviriciKonfigurasyon.Tests
             {
                 Control<NumericUpDown>(F, "girisTipiNumeric").Value = 2;
                 Control<NumericUpDown>(F, "skalaNumeric").Value = 1500;
-                DiyalogCevapla(true, DialogResult.OK, Dosya);
+                StandIn.Dialog(DialogResult.OK, Dosya);
                 StandIn.Click(F, "kaydetBtn_Click");
                 Assert.Equal(new[] { "2", "0", "1500", "0", "0" }, File.ReadAllLines(Dosya));
 
                 Control<NumericUpDown>(F, "skalaNumeric").Value = 900;
                 EMST27_Params.Init();
-                DiyalogCevapla(false, DialogResult.Cancel, Dosya);
+                StandIn.Dialog(DialogResult.Cancel, Dosya);
                 StandIn.Click(F, "acBtn_Click");
                 Assert.Equal(900m, Control<NumericUpDown>(F, "skalaNumeric").Value);
                 Assert.Equal(2000, EMST27_Params.SPAN);
 
-                DiyalogCevapla(false, DialogResult.OK, Dosya);
+                StandIn.Dialog(DialogResult.OK, Dosya);
                 StandIn.Click(F, "acBtn_Click");
                 Assert.Equal(1500m, Control<NumericUpDown>(F, "skalaNumeric").Value);
                 Assert.Equal(1500, EMST27_Params.SPAN);

@@ -143,27 +143,17 @@ namespace CeviriciKonfigurasyon.Tests
             Assert.Contains(Get<ListBox>(L, "gelenListbox").Items.Cast<string>(), t => t.StartsWith("222 65 "));
         }
 
-        private static void Answer(bool Save, DialogResult R, string Name)
-        {
-            new Thread(() =>
-            {
-                while (!(Save ? MainForm.SaveFileOpens : MainForm.OpenFileOpens)) Thread.Sleep(5);
-                if (Save) { MainForm.SaveFileResult = R; MainForm.SaveFileName = Name; MainForm.SaveFileOpens = false; }
-                else { MainForm.OpenFileResult = R; MainForm.OpenFileName = Name; MainForm.OpenFileOpens = false; }
-            }).Start();
-        }
-
         [Fact]
         public void SaveWritesTheValuesInWriteOrderAndOpenReadsThemBack()
         {
             string F = Path.GetTempFileName();
             string[] V = { "2", "-50", "900", "5", "17", "-3" };
             for (int i = 0; i < 6; i++) N(Edits[i]).Value = decimal.Parse(V[i]);
-            Answer(true, DialogResult.OK, F);
+            StandIn.Dialog(DialogResult.OK, F);
             StandIn.Click(W, "kaydetBtn_Click");
             Assert.Equal(V, File.ReadAllLines(F));
             foreach (string E in Edits) N(E).Value = 0;
-            Answer(false, DialogResult.OK, F);
+            StandIn.Dialog(DialogResult.OK, F);
             StandIn.Click(W, "acBtn_Click");
             Assert.Equal(V, Edits.Select(E => N(E).Value.ToString()));
             Assert.Equal(-50, KC100_E770_Params.Zero);
@@ -174,7 +164,7 @@ namespace CeviriciKonfigurasyon.Tests
         {
             KC100_E770_Params.Zero = 7;
             N("sifir").Value = 7;
-            Answer(false, DialogResult.Cancel, "");
+            StandIn.Dialog(DialogResult.Cancel, "");
             StandIn.Click(W, "acBtn_Click");
             Assert.Equal(7, N("sifir").Value);
             Assert.Equal(7, KC100_E770_Params.Zero);

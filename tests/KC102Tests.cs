@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -26,16 +24,6 @@ namespace CeviriciKonfigurasyon.Tests
             StandIn.Call(typeof(MainForm), "KC100YENICommFunction", (byte)37);
             StandIn.Call(F, "timer1_Tick", null, EventArgs.Empty);
             return F;
-        }
-
-        private static void Answer(bool Save, DialogResult Result, string Name)
-        {
-            Task.Run(() =>
-            {
-                while (!(Save ? MainForm.SaveFileOpens : MainForm.OpenFileOpens)) Thread.Sleep(5);
-                if (Save) { MainForm.SaveFileName = Name; MainForm.SaveFileResult = Result; MainForm.SaveFileOpens = false; }
-                else { MainForm.OpenFileName = Name; MainForm.OpenFileResult = Result; MainForm.OpenFileOpens = false; }
-            });
         }
 
         [Fact]
@@ -143,15 +131,15 @@ namespace CeviriciKonfigurasyon.Tests
                 NumericUpDown Zero = Get<NumericUpDown>(F, "sifirNumeric");
                 Zero.Value = 20;
                 string Name = Path.GetTempFileName();
-                Answer(true, DialogResult.OK, Name);
+                StandIn.Dialog(DialogResult.OK, Name);
                 StandIn.Click(F, "kaydetBtn_Click");
                 Assert.Equal(KC102_Params.INTYPE + "", File.ReadAllLines(Name)[1]);
                 Assert.Equal("200", File.ReadAllLines(Name)[2]);
                 Zero.Value = 30;
-                Answer(false, DialogResult.Cancel, Name);
+                StandIn.Dialog(DialogResult.Cancel, Name);
                 StandIn.Click(F, "acBtn_Click");
                 Assert.Equal(30, Zero.Value);
-                Answer(false, DialogResult.OK, Name);
+                StandIn.Dialog(DialogResult.OK, Name);
                 StandIn.Click(F, "acBtn_Click");
                 Assert.Equal(20, Zero.Value);
                 Assert.Equal(200, KC102_Params.ZERO);

@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -33,17 +32,6 @@ namespace CeviriciKonfigurasyon.Tests
             StandIn.Call(typeof(MainForm), "KC200CommFunction");
             StandIn.Click(W, "timer1_Tick");
             return W;
-        }
-
-        private static void Answer(DialogResult R, string Name)
-        {
-            new Thread(() =>
-            {
-                while (!MainForm.SaveFileOpens && !MainForm.OpenFileOpens) Thread.Sleep(5);
-                MainForm.SaveFileResult = MainForm.OpenFileResult = R;
-                MainForm.SaveFileName = MainForm.OpenFileName = Name;
-                MainForm.SaveFileOpens = MainForm.OpenFileOpens = false;
-            }).Start();
         }
 
         private static int[] Read(int Reg, short Count)
@@ -159,12 +147,12 @@ namespace CeviriciKonfigurasyon.Tests
             {
                 Num(W, "ohmNumeric", 12.345m);
                 Ctl<TextBox>(W, "tagTextbox").Text = "AB";
-                Answer(DialogResult.OK, F);
+                StandIn.Dialog(DialogResult.OK, F);
                 StandIn.Click(W, "kaydetBtn_Click");
                 Assert.Equal("12.345", File.ReadAllLines(F)[7]);
                 Num(W, "ohmNumeric", 0);
                 Ctl<TextBox>(W, "tagTextbox").Text = "";
-                Answer(DialogResult.OK, F);
+                StandIn.Dialog(DialogResult.OK, F);
                 StandIn.Click(W, "acBtn_Click");
                 Assert.Equal(12.345m, Ctl<NumericUpDown>(W, "ohmNumeric").Value);
                 Assert.Equal("AB", Ctl<TextBox>(W, "tagTextbox").Text);
@@ -180,7 +168,7 @@ namespace CeviriciKonfigurasyon.Tests
             using (KC200_E780 W = Open())
             {
                 Num(W, "sifirNumeric", 5);
-                Answer(DialogResult.Cancel, F);
+                StandIn.Dialog(DialogResult.Cancel, F);
                 StandIn.Click(W, "acBtn_Click");
                 Assert.Equal(5m, Ctl<NumericUpDown>(W, "sifirNumeric").Value);
             }

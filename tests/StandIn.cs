@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
 using System.Reflection;
+using System.Windows.Forms;
 using System.Threading;
 using Xunit;
 
@@ -52,6 +53,21 @@ namespace CeviriciKonfigurasyon.Tests
         public static void Click(object Form, string Handler)
         {
             Call(Form, Handler, null, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Plays MainForm's part in the next Save or Open request of a window: takes its flag on
+        /// another thread, gives the dialog's result and file name, and clears the flag.
+        /// </summary>
+        public static void Dialog(DialogResult Result, string Name)
+        {
+            new Thread(() =>
+            {
+                while (!MainForm.SaveFileOpens && !MainForm.OpenFileOpens) Thread.Sleep(5);
+                MainForm.SaveFileResult = MainForm.OpenFileResult = Result;
+                MainForm.SaveFileName = MainForm.OpenFileName = Name;
+                MainForm.SaveFileOpens = MainForm.OpenFileOpens = false;
+            }).Start();
         }
 
         public void Dispose()
