@@ -58,7 +58,7 @@ namespace CeviriciKonfigurasyon
             cikisDegeriBtn.Text = F("Çıkış Değeri", "Output Value");
             adLabel.Text = F("A/D Kalibrasyonu", "A/D Calibration");
             ortamBtn.Text = F("Ortam", "Ambient");
-            baglantiLabel.Text = CommState ? F("Bağlantı var", "Connected") : F("Bağlantı yok", "Not connected");
+            baglantiLabel.Text = CommState ? F("BAĞLANTI VAR", "CONNECTED") : F("BAĞLANTI YOK", "NOT CONNECTED");
         }
 
         private NumericUpDown[] Numerics()

@@ -125,7 +125,7 @@ namespace CeviriciKonfigurasyon
                 degerListbox.Items.AddRange(Satir);
                 degerListbox.EndUpdate();
             }
-            baglantiLabel.Text = CommState ? Dil("BAĞLI", "CONNECTED") : Dil("BAĞLANTI YOK", "NOT CONNECTED");
+            baglantiLabel.Text = CommState ? Dil("BAĞLANTI VAR", "CONNECTED") : Dil("BAĞLANTI YOK", "NOT CONNECTED");
             baglantiLabel.BackColor = CommState ? Color.LimeGreen : Color.Red;
             if (MsgLoad || MsgSyc > 0)
             {

@@ -81,7 +81,7 @@ namespace CeviriciKonfigurasyon.Tests
             Poll(() => KC100_E770.ParamLoad && KC100_E770_Params.PV != 0);
             Assert.Equal("Parameters are downloaded.", Msg());
             Assert.Equal(KC100_E770_Params.Span, N("skala").Value);
-            Assert.Equal("Connected", Get<Label>(W, "baglantiLabel").Text);
+            Assert.Equal("CONNECTED", Get<Label>(W, "baglantiLabel").Text);
             Assert.Contains("PV = " + KC100_E770_Params.PV, Get<ListBox>(W, "degerListbox").Items.Cast<string>());
             MainForm.Param.Dil = "Türkçe";
             Assert.Equal("Parametreler geri yüklendi.", Msg());
