@@ -161,11 +161,16 @@ namespace CeviriciKonfigurasyon
             }
         }
 
+        /// <summary>
+        /// A read's reply that carries another number of registers than asked is a late reply to
+        /// an earlier request: an error, so that SendMessage tries again.
+        /// </summary>
         private static TModbusResult Check(TModbusMessage Message)
         {
             List<byte> R = Message.Recieved;
             if (R.Count == 0) return TModbusResult.mrNORESPONSE;
             if (R.Count != ReplyLength(R) || R[0] != Message.Sent[0] || (R[1] & 0x7F) != Message.Sent[1]
+                || (R[1] == 3 && R[2] != 2 * ((Message.Sent[4] << 8) | Message.Sent[5]))
                 || CRC16(R, R.Count - 2) != (R[R.Count - 2] | (R[R.Count - 1] << 8)))
                 return TModbusResult.mrERROR;
             return (R[1] & 0x80) != 0 ? TModbusResult.mrFUNERR : TModbusResult.mrOK;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO.Ports;
 using System.Runtime.InteropServices;
 using System.Threading;
@@ -100,8 +101,10 @@ namespace CeviriciKonfigurasyon.Tests
             MainForm.Modbus.Close();
         }
 
-        [Fact]
-        public void ReplyWithABrokenCrcGivesError()
+        /// <summary>
+        /// The scan's probe of address 0x24 for 4 registers, answered with Reply at every try.
+        /// </summary>
+        private static TModbusResult FindEPRMCEVAnswered(byte[] Reply)
         {
             using (HandPty Pty = new HandPty())
             {
@@ -110,13 +113,30 @@ namespace CeviriciKonfigurasyon.Tests
                     for (int Try = 0; Try < 3; Try++)
                     {
                         Pty.Read(8);
-                        Pty.Write(new byte[] { 0x24, 3, 8, 0, 253, 4, 181, 0, 0, 0, 0, 0x12, 0x34 });
+                        Pty.Write(Reply);
                     }
                 });
                 Device.IsBackground = true;
                 Device.Start();
-                Assert.Equal(TModbusResult.mrERROR, MainForm.FindEPRMCEVDevice());
+                return MainForm.FindEPRMCEVDevice();
             }
+        }
+
+        [Fact]
+        public void ReplyWithABrokenCrcGivesError()
+        {
+            Assert.Equal(TModbusResult.mrERROR,
+                FindEPRMCEVAnswered(new byte[] { 0x24, 3, 8, 0, 253, 4, 181, 0, 0, 0, 0, 0x12, 0x34 }));
+        }
+
+        [Fact]
+        public void ReplyWithAnotherRegisterCountGivesError()
+        {
+            List<byte> Reply = new List<byte> { 0x24, 3, 6, 0, 253, 4, 181, 0, 0 };
+            ushort Crc = TModbus.CRC16(Reply, Reply.Count);
+            Reply.Add((byte)Crc);
+            Reply.Add((byte)(Crc >> 8));
+            Assert.Equal(TModbusResult.mrERROR, FindEPRMCEVAnswered(Reply.ToArray()));
         }
 
         [Fact]
