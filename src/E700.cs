@@ -124,6 +124,7 @@ namespace CeviriciKonfigurasyon
         private void E700_FormClosed(object sender, FormClosedEventArgs e)
         {
             KalibMode = false;
+            ComLog.Dispose();
         }
 
         private void anaTab_SelectedIndexChanged(object sender, EventArgs e)

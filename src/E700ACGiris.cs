@@ -65,6 +65,7 @@ namespace CeviriciKonfigurasyon
         private void E700ACGiris_FormClosing(object sender, FormClosingEventArgs e)
         {
             KalibMode = false;
+            ComLog.Dispose();
         }
 
         private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)

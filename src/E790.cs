@@ -109,6 +109,7 @@ namespace CeviriciKonfigurasyon
         private void E790_FormClosed(object sender, FormClosedEventArgs e)
         {
             KalibMode = false;
+            ComLog.Dispose();
         }
 
         private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)

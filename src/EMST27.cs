@@ -65,7 +65,9 @@ namespace CeviriciKonfigurasyon
         private void EMST27_FormClosed(object sender, FormClosedEventArgs e)
         {
             KalibMode = false;
-            ComLog.Close();
+            // Disposed, not closed: Mono ignores Close on another form while this modal window is
+            // the active one, and the log would stay on the screen, frozen.
+            ComLog.Dispose();
         }
 
         private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)

@@ -317,6 +317,7 @@ namespace CeviriciKonfigurasyon
             this.FormBorderStyle = FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.Name = "KC100_E770";
+            this.FormClosed += new FormClosedEventHandler(this.KC100_E770_FormClosed);
             this.VisibleChanged += new EventHandler(this.KC100_E770_VisibleChanged);
             this.tabControl1.ResumeLayout(false);
             this.parametreTab.ResumeLayout(false);

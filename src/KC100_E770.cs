@@ -33,6 +33,11 @@ namespace CeviriciKonfigurasyon
             }
         }
 
+        private void KC100_E770_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            comLog.Dispose();
+        }
+
         private static string F(string Tur, string Eng)
         {
             return MainForm.FindLanguage(MainForm.Param.Dil, Tur, Eng);

@@ -46,6 +46,7 @@ namespace CeviriciKonfigurasyon
         {
             KalibMode = false;
             timer1.Enabled = false;
+            comLog.Dispose();
         }
 
         private static string L(string Tur, string Eng)

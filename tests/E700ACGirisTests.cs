@@ -135,8 +135,10 @@ namespace CeviriciKonfigurasyon.Tests
                 Assert.StartsWith("COMMUNICATION OK", E700ACGirisComLog.Message[1]);
                 Log.Close();
                 StandIn.Click(W, "logBtn_Click");
-                Assert.True(Application.OpenForms.OfType<E700ACGirisComLog>().Single().Visible);
+                Log = Application.OpenForms.OfType<E700ACGirisComLog>().Single();
+                Assert.True(Log.Visible);
                 W.Close();
+                Assert.False(Log.Visible);
             }
         }
 

@@ -135,7 +135,8 @@ namespace CeviriciKonfigurasyon.Tests
                 L.Close();
                 StandIn.Click(W, "logBtn_Click");
                 Assert.True(Ctl<Form>(W, "ComLog").Visible);
-                Ctl<Form>(W, "ComLog").Close();
+                W.Close();
+                Assert.False(Ctl<Form>(W, "ComLog").Visible);
             }
         }
 

@@ -132,7 +132,8 @@ namespace CeviriciKonfigurasyon.Tests
                 StandIn.Call(L, "LoadListboxes");
                 Assert.Equal(8, Get<ListBox>(L, "gidenListbox").Items.Count);
                 Assert.Equal(15, Get<ListBox>(L, "gelenListbox").Items.Count);
-                L.Close();
+                F.Close();
+                Assert.False(L.Visible);
             }
         }
 

@@ -134,6 +134,7 @@ namespace CeviriciKonfigurasyon.Tests
             Start();
             StandIn.Click(W, "okuBtn_Click");
             Poll(() => KC100_E770.ParamLoad);
+            W.Show();
             StandIn.Click(W, "logBtn_Click");
             Form L = Get<Form>(W, "comLog");
             Assert.True(L.Visible);
@@ -141,6 +142,8 @@ namespace CeviriciKonfigurasyon.Tests
             StandIn.Call(L, "LoadListboxes");
             Assert.StartsWith("222 66 1 220 ", Get<ListBox>(L, "gidenListbox").Items.Cast<string>().Last());
             Assert.Contains(Get<ListBox>(L, "gelenListbox").Items.Cast<string>(), t => t.StartsWith("222 65 "));
+            W.Close();
+            Assert.False(L.Visible);
         }
 
         [Fact]

@@ -117,8 +117,8 @@ namespace CeviriciKonfigurasyon.Tests
                 Assert.Equal(F.Right, Log.Left);
                 Assert.Equal(new byte[] { 37, 3, 0, 0, 0, 20 }, KC102ComLog.Tx.Take(6));
                 Assert.StartsWith("COMMUNICATION OK", KC102ComLog.Message[2]);
-                Log.Close();
-                F.Dispose();
+                F.Close();
+                Assert.False(Log.Visible);
             }
         }
 
