@@ -2518,6 +2518,7 @@ namespace CeviriciKonfigurasyon
                                 // The port follows the latest choice in the COM Port menu.
                                 if (!KC100Serial.IsOpen) { KC100Serial.PortName = PortName; KC100Serial.Open(); }
                                 Thread.Sleep(1000);
+                                KC100_E770.CommState = false;
                                 KC100CommFunction();
                                 KC100Serial.Close();
                                 KC100ReadData.Clear();
