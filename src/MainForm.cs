@@ -2861,6 +2861,9 @@ namespace CeviriciKonfigurasyon
         {
             if (FindPorts()) 
             {                
+                // The saved port is present again, though the port timer cleared PortName when
+                // it went away.
+                PortName = Param.COMPort;
                 if (!DeviceScan.IsAlive)
                 {
                     if (KC100Serial == null)
