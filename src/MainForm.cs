@@ -2868,7 +2868,6 @@ namespace CeviriciKonfigurasyon
                 {
                     if (KC100Serial == null)
                     {
-                        PortName = Param.COMPort;
                         if (KC100Serial == null) 
                             KC100Serial = new SerialPort(PortName, 1200, Parity.Even, 8, StopBits.One);
                         else
