@@ -86,10 +86,10 @@ namespace CeviriciKonfigurasyon
                 // The buffer is sized to the whole file and the stream position stays at 0, so
                 // Deserialize reads from the start.
                 Stream.SetLength(Instream.Length);
+                using (Instream)
                 {
                     Instream.Read(Stream.GetBuffer(), 0, (int)Instream.Length);
                     T Res = (T)CF.Deserialize(Stream);
-                    Instream.Close();
                     Stream.Close();
                     Stream = null;
                     return Res;
@@ -105,9 +105,10 @@ namespace CeviriciKonfigurasyon
         public void Write(T O, string File)
         {
             XmlSerializer CF = new XmlSerializer(typeof(T));
-            FileStream stream = new FileStream(File, FileMode.Create, FileAccess.ReadWrite);
-            CF.Serialize(stream, O);
-            stream.Close();
+            using (FileStream stream = new FileStream(File, FileMode.Create, FileAccess.ReadWrite))
+            {
+                CF.Serialize(stream, O);
+            }
         }
         /// <summary>
         /// The backup is written only if the main file succeeds. Failures are shown in a message

@@ -33,6 +33,7 @@ namespace CeviriciKonfigurasyon.Tests
             TParam D = IO.Read(new XmlSerializer(typeof(TParam)));
             Assert.Equal("COM1", D.COMPort);
             Assert.Equal("Türkçe", D.Dil);
+            IO.Write(D, IO.FileName);
         }
     }
 }
