@@ -2301,7 +2301,8 @@ namespace CeviriciKonfigurasyon
         }
         /// <summary>
         /// The parameter write uses letter 'A' (65), the same letter as the parameter reply. The
-        /// layout mirrors the 'A' reply, with the 2048 offset added to zero and span.
+        /// layout mirrors the 'A' reply, with the 2048 offset added to zero and span and the 128
+        /// offset to Konbtad.
         /// </summary>
         private void SendKc100Param()
         {
@@ -2314,7 +2315,7 @@ namespace CeviriciKonfigurasyon
             AddInteger(KC100_E770_Params.Span + 2048, 4, KC100WriteData);
             KC100WriteData.Add((byte)KC100_E770_Params.Curl);
             KC100WriteData.Add((byte)KC100_E770_Params.Curh);
-            KC100WriteData.Add((byte)KC100_E770_Params.Konbtad);
+            KC100WriteData.Add((byte)(KC100_E770_Params.Konbtad + 128));
             KC100WriteData.Add(220);
             KC100_E770ComLog.RefreshListbox("", SendTxt());
             KC100Serial.Write(KC100WriteData.ToArray(),0,KC100WriteData.Count);

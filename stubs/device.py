@@ -224,7 +224,7 @@ class KC100Device:
             self.input_type = req[3]
             self.zero = number(req[4:8]) - 2048
             self.span = number(req[8:12]) - 2048
-            self.curl, self.curh, self.konbtad = req[12], req[13], req[14]
+            self.curl, self.curh, self.konbtad = req[12], req[13], req[14] - 128
             return bytes([222, ord("T"), 1, 220])
         if letter == "D":
             self.dout, self.dout_type = number(req[3:7]), req[7]
