@@ -2036,33 +2036,43 @@ namespace CeviriciKonfigurasyon
             // arrives.
             if (KC100Serial.IsOpen)
             {
-                if (KC100ReadParam)
+                try
                 {
-                    TakeKc100Param();
-                    KC100ReadParam = false;
-                }
-                else
-                    if (KC100WriteParam)
+                    if (KC100ReadParam)
                     {
-                        SendKc100Param();
-                        KC100WriteParam = false;
+                        TakeKc100Param();
+                        KC100ReadParam = false;
                     }
-                else
-                    if (KC100DaCalib)
-                {
-                    SendKc100DaCalib();
-                    KC100DaCalib = false;
-                }
-                else
-                    if (KC100AdCalib)
+                    else
+                        if (KC100WriteParam)
+                        {
+                            SendKc100Param();
+                            KC100WriteParam = false;
+                        }
+                    else
+                        if (KC100DaCalib)
                     {
-                        SendKc100AdCalib();
-                        KC100AdCalib = false;
+                        SendKc100DaCalib();
+                        KC100DaCalib = false;
                     }
+                    else
+                        if (KC100AdCalib)
+                        {
+                            SendKc100AdCalib();
+                            KC100AdCalib = false;
+                        }
 
-                while (KC100Serial.BytesToRead>0)
+                    while (KC100Serial.BytesToRead>0)
+                    {
+                        KC100ReadData.Add((Byte)KC100Serial.ReadByte());
+                    }
+                }
+                catch (Exception Err) when (Err is System.IO.IOException || Err is TimeoutException)
                 {
-                    KC100ReadData.Add((Byte)KC100Serial.ReadByte());
+                    // The adapter or the device went away (Mono gives a TimeoutException on
+                    // writing): as silent as a device that sends nothing, so the link drops after
+                    // the usual 30 calls. A request that could not be sent is dropped as well.
+                    KC100ReadParam = KC100WriteParam = KC100DaCalib = KC100AdCalib = false;
                 }
                 if (KC100ReadData.Count != 0)
                 {
@@ -2468,7 +2478,7 @@ namespace CeviriciKonfigurasyon
                 {
                     switch(DeviceType)
                     {
-                        case 1: Thread.Sleep(100); KC100CommFunction(); break;
+                        case 1: Thread.Sleep(100); lock (KC100ReadData) KC100CommFunction(); break;
                         case 2: Thread.Sleep(250);KC200CommFunction(); break;
                         case 3: Thread.Sleep(250);E700CommFunction(); break;
                         case 4: Thread.Sleep(250);E790CommFunction(); break;
@@ -2659,10 +2669,14 @@ namespace CeviriciKonfigurasyon
                         DeviceFound = true;
                         KC100CommSyc = 30;
                         KC100_E770P.ShowDialog();
-                        // The polling thread is stopped before the port is closed here.
+                        // The polling thread is stopped, and the port is closed once it has left
+                        // its current poll.
                         DeviceFound = false;
-                        KC100Serial.Close();
-                        KC100ReadData.Clear();
+                        lock (KC100ReadData)
+                        {
+                            KC100Serial.Close();
+                            KC100ReadData.Clear();
+                        }
                         if (ScanOK)
                         {
                             TurMsg = "Konfigurasyon programı kullanıcı tarafından kapatıldı.";

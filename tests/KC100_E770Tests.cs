@@ -112,6 +112,12 @@ namespace CeviriciKonfigurasyon.Tests
             Poll(() => KC100_E770.MsgSyc > 0);
             for (int i = 0; i < 29; i++) Msg();
             Assert.Equal("Parameters are not written.", Msg());
+            // A device or adapter that went away is as silent.
+            Device.Dispose();
+            StandIn.Click(W, "yazBtn_Click");
+            StandIn.Call(M, "KC100CommFunction");
+            for (int i = 0; i < 29; i++) Msg();
+            Assert.Equal("Parameters are not written.", Msg());
         }
 
         [Fact]
