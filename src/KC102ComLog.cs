@@ -43,14 +43,14 @@ namespace CeviriciKonfigurasyon
 
         /// <summary>
         /// Call only after a window has been constructed, since Rx, Tx and Message are null until
-        /// then. The form then keeps the caller's lists themselves, not copies, and the previous
-        /// pair is emptied.
+        /// then. The form then keeps the caller's lists themselves, not copies, and a previous
+        /// list that is not passed again is emptied.
         /// </summary>
         public static void RefreshListbox(List<byte> R, List<byte> T, string Msg)
         {
-            Rx.Clear();
+            if (Rx != R) Rx.Clear();
             Rx = R;
-            Tx.Clear();
+            if (Tx != T) Tx.Clear();
             Tx = T;
             index++;
             // Twenty slots. The 21st message clears all of them and starts again at slot 0, so the

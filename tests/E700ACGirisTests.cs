@@ -133,6 +133,9 @@ namespace CeviriciKonfigurasyon.Tests
                 Assert.Equal(new byte[] { 0x27, 3, 0, 19, 0, 7 }, E700ACGirisComLog.Tx.Take(6));
                 Assert.Equal(19, E700ACGirisComLog.Rx.Count);
                 Assert.StartsWith("COMMUNICATION OK", E700ACGirisComLog.Message[1]);
+                var R = E700ACGirisComLog.Rx;
+                E700ACGirisComLog.RefreshListbox(R, E700ACGirisComLog.Tx, "");
+                Assert.Equal(19, R.Count);
                 Log.Close();
                 StandIn.Click(W, "logBtn_Click");
                 Log = Application.OpenForms.OfType<E700ACGirisComLog>().Single();
