@@ -3,15 +3,6 @@ using System.Windows.Forms;
 
 namespace CeviriciKonfigurasyon
 {
-    static class Program
-    {
-        [STAThread]
-        static void Main()
-        {
-            Application.Run(new MainForm());
-        }
-    }
-
     public class KC102_Params
     {
         public static short PV;
