@@ -95,7 +95,7 @@ namespace CeviriciKonfigurasyon
             LoadListboxes();
         }
 
-        private void EPRMCEVComLog_Load(object sender, EventArgs e)
+        private void E700ACGirisComLog_Load(object sender, EventArgs e)
         {
             // PosX and PosY must be set before the window is shown.
             this.Location = new Point(PosX,PosY);
@@ -206,9 +206,9 @@ namespace CeviriciKonfigurasyon
             this.Controls.Add(this.gelenListbox);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.gidenListbox);
-            this.Name = "EPRMCEVComLog";
+            this.Name = "E700ACGirisComLog";
             this.Text = "ComLog";
-            this.Load += new EventHandler(this.EPRMCEVComLog_Load);
+            this.Load += new EventHandler(this.E700ACGirisComLog_Load);
             this.ResumeLayout(false);
         }
     }

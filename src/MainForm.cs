@@ -2544,9 +2544,9 @@ namespace CeviriciKonfigurasyon
                             // E-790 test depends on the 0xFC14 read failing.
                             case 1:
                                 Modbus.Configure3(PortName, 9600, Parity.Even, 8, StopBits.One);
-                                TModbusResult Kyonet = FindKC200Device();
+                                TModbusResult KC200 = FindKC200Device();
                                 Modbus.Close();
-                                if (Kyonet == TModbusResult.mrOK)
+                                if (KC200 == TModbusResult.mrOK)
                                     DeviceType = 2;
                                 else
                                     DevSayac++;
@@ -2591,9 +2591,9 @@ namespace CeviriciKonfigurasyon
                             #region EPRMCEV                          
                             case 4:
                                 Modbus.Configure3(PortName, 9600, Parity.Even, 8, StopBits.One);
-                                TModbusResult ERMCEV = FindEPRMCEVDevice();
+                                TModbusResult EPRMCEV = FindEPRMCEVDevice();
                                 Modbus.Close();
-                                if (ERMCEV == TModbusResult.mrOK)                                
+                                if (EPRMCEV == TModbusResult.mrOK)                                
                                     DeviceType = 5;                                
                                 else
                                     DevSayac++;

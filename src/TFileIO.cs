@@ -150,14 +150,14 @@ namespace CeviriciKonfigurasyon
             MemoryStream memoryStream = new MemoryStream();
             CF.Serialize(memoryStream, O);
 
-            FileStream stream3 = new FileStream(FileName, FileMode.Create, FileAccess.ReadWrite);
+            FileStream stream = new FileStream(FileName, FileMode.Create, FileAccess.ReadWrite);
 
-            memoryStream.WriteTo(stream3);
-            stream3.Close();
+            memoryStream.WriteTo(stream);
+            stream.Close();
 
-            FileStream stream4 = new FileStream(BackupName(), FileMode.Create, FileAccess.ReadWrite);
-            memoryStream.WriteTo(stream4);
-            stream4.Close();
+            FileStream backupStream = new FileStream(BackupName(), FileMode.Create, FileAccess.ReadWrite);
+            memoryStream.WriteTo(backupStream);
+            backupStream.Close();
             memoryStream.Close();
             memoryStream = null;
         }
