@@ -125,7 +125,6 @@ namespace CeviriciKonfigurasyon
         private bool FindPorts()
         {
             bool Bul = false;
-            Ports = new string[SerialPort.GetPortNames().Length];
             Ports = SerialPort.GetPortNames();
             cOMPortToolStripMenuItem.DropDownItems.Clear();
             for (int i=0;i<Ports.Length;i++)
@@ -997,7 +996,7 @@ namespace CeviriciKonfigurasyon
             Message.Add(16);
             Message.AddShort(10);
             Message.AddShort(2);
-            Message.Add((byte)4);
+            Message.Add(4);
             Message.AddShort(CmdVal);
             Message.AddShort(Value);
             Message.TRY_COUNT = 3;
@@ -1240,7 +1239,7 @@ namespace CeviriciKonfigurasyon
             Message.Add(16);
             Message.AddShort(10);
             Message.AddShort(2);
-            Message.Add((byte)4);
+            Message.Add(4);
             Message.AddShort(CmdVal);
             Message.AddShort(Value);
             Message.TRY_COUNT = 3;
@@ -1452,7 +1451,7 @@ namespace CeviriciKonfigurasyon
                     KC102_Params.R0CR[i] = Message.TakeShort(3, i);
                     KC102_Params.L0CR[i] = Message.TakeShort(3, i+4);
                     KC102_Params.A0CR[i] = Message.TakeShort(3, i+8);
-                    KC102_Params.R390CR[i] = Message.TakeShort(3, i + 12); ;
+                    KC102_Params.R390CR[i] = Message.TakeShort(3, i + 12);
                     KC102_Params.L390CR[i] = Message.TakeShort(3, i + 16);
                     KC102_Params.A390CR[i] = Message.TakeShort(3, i + 20);                    
                 }
@@ -1507,7 +1506,7 @@ namespace CeviriciKonfigurasyon
             Message.Add(16);
             Message.AddShort(25);
             Message.AddShort(2);
-            Message.Add((byte)4);
+            Message.Add(4);
             Message.AddShort(CmdVal);
             Message.AddShort(Value);
             Message.TRY_COUNT = 3;
@@ -1956,8 +1955,7 @@ namespace CeviriciKonfigurasyon
         public static int FindE790Device()
         {
             int Sonuc = 0;
-            TModbusMessage Message;
-            Message = new TModbusMessage();
+            TModbusMessage Message = new TModbusMessage();
             Message.Add(0x1);
             Message.Add(0x3);
             Message.AddShort(0);
@@ -2002,8 +2000,7 @@ namespace CeviriciKonfigurasyon
         /// </summary>
         public static TModbusResult FindKC100YENIDevice(byte Adres)
         {
-            TModbusMessage Message;
-            Message = new TModbusMessage();
+            TModbusMessage Message = new TModbusMessage();
             Message.Add(Adres);
             Message.Add(0x3);
             Message.AddShort(0);
@@ -2015,8 +2012,7 @@ namespace CeviriciKonfigurasyon
         }
         public static TModbusResult FindE700ACGirisDevice()
         {
-            TModbusMessage Message;
-            Message = new TModbusMessage();
+            TModbusMessage Message = new TModbusMessage();
             Message.Add(0x27);
             Message.Add(0x3);
             Message.AddShort(0);
@@ -2353,11 +2349,9 @@ namespace CeviriciKonfigurasyon
         public static void AddInteger(Int32 Value, int Digit, List<byte> message)
         {
             string a = Value.ToString(new string('0', Digit));
-            int b = 0;
             for (int i = 0; i < Digit; i++)
             {
-                b = (int)(a[i] - '0');
-                message.Add((byte)b);
+                message.Add((byte)(a[i] - '0'));
             }
         }
         /// <summary>
@@ -2950,17 +2944,9 @@ namespace CeviriciKonfigurasyon
             // The port list is compared with the previous tick, and the menu is rebuilt only when
             // it changes. A Click handler is attached to each new item because the old items are
             // discarded.
-            string[] LastPorts;
-            LastPorts = new string[TModbus.Ports.Length];
-            for (int i = 0; i < LastPorts.Length; i++)
-            {
-                LastPorts[i] = TModbus.Ports[i];
-            }
-            TModbus.Ports = new string[SerialPort.GetPortNames().Length];
+            string[] LastPorts = TModbus.Ports;
             TModbus.Ports = SerialPort.GetPortNames();
-            bool ESit;
-            ESit = TModbus.Ports.SequenceEqual(LastPorts);
-            if (!ESit)
+            if (!TModbus.Ports.SequenceEqual(LastPorts))
             {
                 cOMPortToolStripMenuItem.DropDownItems.Clear();
                 for (int i = 0; i < TModbus.Ports.Length; i++)

@@ -74,10 +74,7 @@ namespace CeviriciKonfigurasyon
                 case "0.000":
                     return 3;
                 default:
-                    {
-                        ushort SS = 0;
-                        return SS;
-                    }
+                    return 0;
             }
         }
         /// <summary>
@@ -96,7 +93,7 @@ namespace CeviriciKonfigurasyon
                 case 3:
                     return Convert.ToDouble(Prm) / 1000;
                 default:
-                    return Convert.ToDouble(Prm); ;
+                    return Convert.ToDouble(Prm);
             }
         }
         /// <summary>
@@ -116,7 +113,7 @@ namespace CeviriciKonfigurasyon
                 case 3:
                     return Convert.ToDouble(Prm) / 1000;
                 default:
-                    return Convert.ToDouble(Prm); ;
+                    return Convert.ToDouble(Prm);
             }
         }
         public static double NokDivInt(int DP, uint Prm)
@@ -132,7 +129,7 @@ namespace CeviriciKonfigurasyon
                 case 3:
                     return Convert.ToDouble(Prm) / 1000;
                 default:
-                    return Convert.ToDouble(Prm); ;
+                    return Convert.ToDouble(Prm);
             }
         }
     }
