@@ -2876,17 +2876,8 @@ namespace CeviriciKonfigurasyon
                 if (!DeviceScan.IsAlive)
                 {
                     if (KC100Serial == null)
-                    {
-                        if (KC100Serial == null) 
-                            KC100Serial = new SerialPort(PortName, 1200, Parity.Even, 8, StopBits.One);
-                        else
-                        {
-                            if (KC100Serial.IsOpen) KC100Serial.Close();
-                            KC100Serial.PortName = PortName;
-                            KC100ReadData.Clear();
-                        }                            
-                    }
-                     DeviceScan = new Thread(ScanDevice);
+                        KC100Serial = new SerialPort(PortName, 1200, Parity.Even, 8, StopBits.One);
+                    DeviceScan = new Thread(ScanDevice);
                     DeviceScan.Priority = ThreadPriority.Highest;
                     DeviceScan.Start();
                 }
